@@ -1,0 +1,17 @@
+using Dapper;
+
+namespace EvsaRio.Welbetor.VePhone
+{
+    public class LocalUser2 : ILocalUser2, ILocalUser
+    {
+        public int UserID { get; set; }
+        public string EmailAddress { get; set; }
+        public string LicenseKey { get; set; }
+        public string UserName { get; set; }
+        public string PhoneNumber { get; set; }
+        public int NCalls { get; set; }
+        public string PasswordHashed { get; set; }
+        public string PinHashed { get; set; }
+        public string DeviceAttached { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace EvsaRio.Welbetor.VePhone
+{
+    public class SmsFlag: ISmsFlag
+    {
+        public int SmsFlagID { get; set; }
+        public int LoggerID { get; set; }
+        public int MobileSmsID { get; set; }
+        public string UserID { get; set; }
+        public DateTime CreateDate { get; set; }
+        public TimeSpan CreateTime { get; set; }
+        public int FlagID { get; set; }
+    }
+}
