@@ -4,6 +4,7 @@ namespace EvsaRio.WelbetorCentralized
 {
     /// <summary>
     /// This is the contract implemented by BaseAccount. UserID is a string key.
+    /// User account; soft deletion keeps the row, marked by the deleted flag.
     /// </summary>
     public interface IBaseAccount
     {

@@ -2,6 +2,7 @@ namespace EvsaRio.WelbetorCentralized
 {
     /// <summary>
     /// This is the contract implemented by BaseConfiguration.
+    /// Installation settings naming the product, connection details and each database used.
     /// </summary>
     public interface IBaseConfiguration
     {

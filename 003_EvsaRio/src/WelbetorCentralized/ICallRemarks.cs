@@ -5,6 +5,7 @@ namespace EvsaRio.WelbetorCentralized
     /// <summary>
     /// This is the contract implemented by CallRemarks. Changing a member here breaks every
     /// implementer.
+    /// One remark left on a call by a user on a given recorder.
     /// </summary>
     public interface ICallRemarks
     {

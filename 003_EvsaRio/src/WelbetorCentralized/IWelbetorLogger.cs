@@ -3,6 +3,7 @@ namespace EvsaRio.WelbetorCentralized
     /// <summary>
     /// This is the contract implemented by WelbetorLogger, even though the file name differs from
     /// the type name.
+    /// Recorder unit with its addresses, databases and service port settings.
     /// </summary>
     public interface IWelbetorLogger
     {
@@ -60,6 +61,9 @@ namespace EvsaRio.WelbetorCentralized
             set;
         }
 
+        /// <summary>
+        /// Timeout for calls to the recorder service; its unit is not stated here.
+        /// </summary>
         int VeServiceTimeout
         {
             get;
@@ -78,6 +82,9 @@ namespace EvsaRio.WelbetorCentralized
             set;
         }
 
+        /// <summary>
+        /// Secondary address and databases give an alternate target for the same recorder.
+        /// </summary>
         string SecondaryWebServiceAddress
         {
             get;
