@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using Android.Content;
+using SQLite;
+
+namespace lorriDex.CitizenPublic
+{
+    /// <summary>
+    /// The app's local SQLite database, in the app's files folder. Tables are created on first use.
+    /// </summary>
+    public static class DbUtils
+    {
+        private static SQLiteAsyncConnection _db;
+        private static string _dbPath;
+
+        private static async Task<SQLiteAsyncConnection> GetConnection(Context ctx)
+        {
+            string path = Path.Combine(ctx.FilesDir.AbsolutePath, "lorriDex.db3");
+            if (_db == null || _dbPath != path)
+            {
+                _db = new SQLiteAsyncConnection(path);
+                _dbPath = path;
+                await _db.CreateTableAsync<TeamList>();
+                await _db.CreateTableAsync<GeoTrackTable>();
+            }
+            return _db;
+        }
+
+        public static async Task<List<TeamList>> GetAllTeamList_m(Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            return await db.Table<TeamList>().ToListAsync();
+        }
+
+        public static async Task<int> InsertTeamListToDbAsync_m(TeamList item, Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::InsertTeamListToDbAsync_m " + item.UserEmailPlusTeamId);
+            return await db.InsertAsync(item);
+        }
+
+        public static async Task<int> UpdateTeamListToDbNoAsync_m(TeamList item, Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::UpdateTeamListToDbNoAsync_m " + item.UserEmailPlusTeamId);
+            return await db.UpdateAsync(item);
+        }
+
+        /// <summary>
+        /// Deletes every member row of the team.
+        /// </summary>
+        public static async Task<int> DeleteTeamList_m(string teamId, Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::DeleteTeamList_m " + teamId);
+            return await db.ExecuteAsync("DELETE FROM TeamList WHERE TeamId = ?", teamId);
+        }
+
+        /// <summary>
+        /// The newest stored fix, or an empty one (Lat and Lon 0) when none is stored; never null.
+        /// </summary>
+        public static async Task<GeoTrackTable> SelectLatestGeoTrackData(Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            var latest = await db.Table<GeoTrackTable>().OrderByDescending(g => g.TS).FirstOrDefaultAsync();
+            return latest ?? new GeoTrackTable();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace lorriDex.CitizenPublic
+{
+    [Activity(Label = "Notifications", Theme = "@style/AppTheme")]
+    public class NotificationActivity : Activity
+    {
+    }
+}

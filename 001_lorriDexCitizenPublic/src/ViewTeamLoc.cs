@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace lorriDex.CitizenPublic
+{
+    [Activity(Label = "Team Map", Theme = "@style/AppTheme")]
+    public class ViewTeamLoc : Activity
+    {
+    }
+}
