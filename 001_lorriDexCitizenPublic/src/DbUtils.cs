@@ -11,20 +11,29 @@ namespace lorriDex.CitizenPublic
     /// </summary>
     public static class DbUtils
     {
-        private static SQLiteAsyncConnection _db;
+        private static Task<SQLiteAsyncConnection> _db;
         private static string _dbPath;
 
-        private static async Task<SQLiteAsyncConnection> GetConnection(Context ctx)
+        /// <summary>
+        /// Callers that arrive while the tables are still being created wait for the same task.
+        /// </summary>
+        private static Task<SQLiteAsyncConnection> GetConnection(Context ctx)
         {
             string path = Path.Combine(ctx.FilesDir.AbsolutePath, "lorriDex.db3");
             if (_db == null || _dbPath != path)
             {
-                _db = new SQLiteAsyncConnection(path);
                 _dbPath = path;
-                await _db.CreateTableAsync<TeamList>();
-                await _db.CreateTableAsync<GeoTrackTable>();
+                _db = OpenConnection(path);
             }
             return _db;
+        }
+
+        private static async Task<SQLiteAsyncConnection> OpenConnection(string path)
+        {
+            var db = new SQLiteAsyncConnection(path);
+            await db.CreateTableAsync<TeamList>();
+            await db.CreateTableAsync<GeoTrackTable>();
+            return db;
         }
 
         public static async Task<List<TeamList>> GetAllTeamList_m(Context ctx)

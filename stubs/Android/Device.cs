@@ -278,7 +278,7 @@ namespace Android.Emulator
         {
             var dialog = Dialogs.LastOrDefault() as AlertDialog;
             if (dialog?.ChoiceItems != null) dialog.ChoiceHandler?.Invoke(dialog, new DialogClickEventArgs(n));
-            else if (typedInto != null && typedInto.Suggestions().Count > n) { var field = typedInto; typedInto = null; field.ChooseSuggestion(n); }
+            else if (SuggestionsShown() && typedInto.Suggestions().Count > n) { var field = typedInto; typedInto = null; field.ChooseSuggestion(n); }
             else throw new InvalidOperationException("nothing to choose from");
         });
 
@@ -287,6 +287,8 @@ namespace Android.Emulator
             if (Find(id) is Android.Support.V4.Widget.SwipeRefreshLayout layout) layout.PullToRefresh();
             else throw new InvalidOperationException(id + " does not refresh");
         });
+
+        bool SuggestionsShown() => typedInto != null && Shown(typedInto) && Walk(TopWindow()).Contains(typedInto);
 
         GoogleMap Map => Top is FragmentActivity fa ? fa.SupportFragmentManager.Fragments.OfType<SupportMapFragment>().FirstOrDefault()?.Map : null;
 
@@ -327,7 +329,7 @@ namespace Android.Emulator
                         for (int i = 0; i < ad.ChoiceItems.Length; i++) sb.AppendLine("  " + i + (i == ad.CheckedItem ? " (*) " : " ( ) ") + ad.ChoiceItems[i]);
                     Describe(d.View, 0, sb);
                 }
-                if (typedInto != null)
+                if (SuggestionsShown())
                 {
                     var s = typedInto.Suggestions();
                     if (s.Count > 0) sb.AppendLine("-- suggestions --");
@@ -364,7 +366,7 @@ namespace Android.Emulator
                 }
                 return;
             }
-            string line = Line(v);
+            string line = v is ViewGroup && !v.HasOnClickListeners ? null : Line(v);
             if (line != null) sb.AppendLine(pad + line);
             if (v is ViewGroup g) foreach (var c in g.Children) Describe(c, line != null ? depth + 1 : depth, sb);
         }

@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using Android.Widget;
+using Xunit;
+
+namespace lorriDex.CitizenPublic.Tests
+{
+    /// <summary>
+    /// TeamStatusActivity as the device launches it, with the CMS unreachable: the list comes from
+    /// the local database. The centre is the default device location 3.047475, 101.690602.
+    /// </summary>
+    [Collection("device")]
+    public class TeamStatusOfflineTests : DeviceTest
+    {
+        void SeedTeams() => Seed(
+            Member("Olga", "10", "2", 3.0480, 101.6910),
+            Member("Nat", "10", "3", 3.0470, 101.6900),
+            Member("Ida", "10", "0", 3.0475, 101.6906),
+            Member("Far", "10", "0", 3.2000, 101.8000),
+            Member("Eric", "10", "1", 3.0460, 101.6890),
+            Member("Zed", "20", "0", 3.0476, 101.6907));
+
+        [Fact]
+        public void Teams_AreShownInTheirSlots_MembersOrderedIdleEnrouteOnJobNA()
+        {
+            LoggedInOffline("8");
+            SeedTeams();
+            device.Launch(typeof(TeamStatusActivity));
+
+            Assert.Equal(new[] { "Far", "Ida", "Eric", "Olga", "Nat" }, Slot(1));
+            Assert.Equal(new[] { "Zed" }, Slot(2));
+            Assert.Empty(Slot(3));
+            Assert.Equal("My team located anywhere from my location", device.Run(() => TeamStatusActivity.txt_teamStatustitle.Text));
+            Assert.Contains("Data fetched", device.Toasts);
+        }
+
+        [Fact]
+        public void DistancePicker_Index0KeepsThoseWithin1Km_Index8ShowsEveryone()
+        {
+            LoggedInOffline("0");
+            SeedTeams();
+            device.Launch(typeof(TeamStatusActivity));
+            Assert.Equal(new[] { "Ida", "Eric", "Olga", "Nat" }, Slot(1));
+            Assert.Equal("My team within 1km from my location", device.Run(() => TeamStatusActivity.txt_teamStatustitle.Text));
+
+            device.Pick("npckr", 8);
+            Assert.Equal(new[] { "Far", "Ida", "Eric", "Olga", "Nat" }, Slot(1));
+            Assert.Contains("you picked 8 : Anywhere", device.Toasts);
+
+            device.Pick("npckr", 0);
+            Assert.DoesNotContain("Far", Slot(1));
+        }
+
+        [Fact]
+        public void FilterDialog_KeywordNarrowsTheList_ClearBringsEveryoneBack()
+        {
+            LoggedInOffline("8");
+            SeedTeams();
+            device.Launch(typeof(TeamStatusActivity));
+
+            device.Tap("btn_filter");
+            device.Type("txt_filter", "olg");
+            Assert.Contains("Olga", device.Screen());
+            device.Tap("btn_filter");
+            Assert.Empty(device.Dialogs);
+            Assert.Equal(new[] { "Olga" }, Slot(1));
+            Assert.Empty(Slot(2));
+            Assert.Equal("Filter: olg", device.Run(() => TeamStatusActivity.txt_teamLocateFilter.Text));
+            Assert.True(device.Run(() => TeamStatusActivity.chk_search_filter.Checked));
+
+            device.Tap("btn_filter");
+            device.Tap("btn_exit_filter");
+            Assert.False(device.Run(() => TeamStatusActivity.chk_search_filter.Checked));
+            Assert.Equal(new[] { "Far", "Ida", "Eric", "Olga", "Nat" }, Slot(1));
+            Assert.Equal(new[] { "Zed" }, Slot(2));
+        }
+    }
+}
