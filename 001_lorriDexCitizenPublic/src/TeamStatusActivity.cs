@@ -362,6 +362,8 @@ namespace lorriDex.CitizenPublic
                                                     if (string.IsNullOrEmpty(latest_ts))
                                                     {
                                                         latest_ts = (joBuy["TS"]).ToString();
+                                                        UserLatestLat = (joBuy["Lat"]).ToString();
+                                                        UserLatestLng = (joBuy["Lon"]).ToString();
                                                     }
                                                     else
                                                     {

@@ -30,7 +30,7 @@ namespace lorriDex.CitizenPublic.Tests
             GeoLocationMonitoringServiceForCall._geoLocationDataPoints.Clear();
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             device.Shutdown();
             try { Directory.Delete(dataDir, true); } catch (IOException) { }
@@ -51,7 +51,7 @@ namespace lorriDex.CitizenPublic.Tests
             ("QuavaVanSetLocationDistanceInKm", distanceIndex));
 
         protected static TeamList Member(string name, string team, string jobStatus, double lat, double lng) =>
-            new TeamList(name + "@example.com_" + team, name + "@example.com", name, true, team, "1", jobStatus,
+            new TeamList(name.ToLowerInvariant() + "@example.com_" + team, name.ToLowerInvariant() + "@example.com", name, true, team, "1", jobStatus,
                 lat.ToString(System.Globalization.CultureInfo.InvariantCulture), lng.ToString(System.Globalization.CultureInfo.InvariantCulture),
                 "1", "Acme", "0123456789", "Team" + team);
 

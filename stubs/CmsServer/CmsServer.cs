@@ -1,0 +1,146 @@
+// Stand-in for the company's CMS web API that the app calls over HTTPS. It answers the requests the
+// app makes (RequestUserGroups, AssignJob, LogException) from the users, sessions, groups, member
+// statuses, locations and jobs in a JSON file, keeps its changes in memory while it runs, and
+// listens on 127.0.0.1 on the two ports given, with a certificate for localhost.
+// Usage: CmsServer <data.json> <port1> <port2> <cert.pem> <key.pem>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography.X509Certificates;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Logging;
+
+namespace CmsServer
+{
+    public class User
+    {
+        public string Email { get; set; }
+        public string Session { get; set; }
+        public string UserName { get; set; }
+        public string CompanyName { get; set; }
+        public string PhoneNumber { get; set; }
+        public string UserStatus { get; set; }
+        public string JobStatus { get; set; }
+        /// <summary>An array of {TS, Lat, Lon} fixes, or one {Lat, Lon} object.</summary>
+        public JsonNode Location { get; set; }
+    }
+
+    public class Group
+    {
+        public string GroupID { get; set; }
+        public string GroupName { get; set; }
+        public List<string> Members { get; set; } = new List<string>();
+    }
+
+    public class Job
+    {
+        public int JobID { get; set; }
+        public string JobNum { get; set; }
+        public string AssignedTo { get; set; }
+        public bool Done { get; set; }
+        public string AssignMessage { get; set; }
+    }
+
+    public class CmsData
+    {
+        public List<User> Users { get; set; } = new List<User>();
+        public List<Group> Groups { get; set; } = new List<Group>();
+        public List<Job> Jobs { get; set; } = new List<Job>();
+        public List<string> Exceptions { get; set; } = new List<string>();
+
+        public static CmsData Load(string path) =>
+            JsonSerializer.Deserialize<CmsData>(File.ReadAllText(path), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+    }
+
+    public static class Server
+    {
+        public static void Main(string[] args)
+        {
+            if (args.Length < 5)
+            {
+                Console.Error.WriteLine("usage: CmsServer <data.json> <port1> <port2> <cert.pem> <key.pem>");
+                Environment.Exit(2);
+            }
+            var app = Start(CmsData.Load(args[0]), int.Parse(args[1]), int.Parse(args[2]), args[3], args[4]);
+            Console.WriteLine("CMS stand-in listening on https://127.0.0.1:" + args[1] + " and :" + args[2]);
+            app.WaitForShutdown();
+        }
+
+        public static WebApplication Start(CmsData data, int port1, int port2, string certPem, string keyPem)
+        {
+            var cert = X509Certificate2.CreateFromPemFile(certPem, keyPem);
+            var builder = WebApplication.CreateBuilder();
+            builder.Logging.ClearProviders();
+            builder.WebHost.ConfigureKestrel(k =>
+            {
+                k.Listen(IPAddress.Loopback, port1, l => l.UseHttps(cert));
+                k.Listen(IPAddress.Loopback, port2, l => l.UseHttps(cert));
+            });
+            var app = builder.Build();
+            app.MapPost("/{prefix}/RequestUserGroups", (HttpContext c) => Answer(c, data, RequestUserGroups));
+            app.MapPost("/MobileJobTracker/AssignJob", (HttpContext c) => Answer(c, data, AssignJob));
+            app.MapPost("/MobileJobTracker/LogException", (HttpContext c) => Answer(c, data, LogException));
+            app.Start();
+            return app;
+        }
+
+        static IResult Answer(HttpContext c, CmsData data, Func<CmsData, User, JsonObject, JsonObject> handler)
+        {
+            var body = JsonNode.Parse(new StreamReader(c.Request.Body).ReadToEndAsync().Result)?.AsObject() ?? new JsonObject();
+            lock (data)
+            {
+                var user = data.Users.FirstOrDefault(u => u.Email == (string)body["cur_user"] && !string.IsNullOrEmpty(u.Session) && u.Session == (string)body["QuavaVanLoginSession"]);
+                var reply = user == null ? new JsonObject { ["Status"] = "-1", ["Message"] = "Invalid login session" } : handler(data, user, body);
+                return Results.Text(reply.ToJsonString(), "application/json");
+            }
+        }
+
+        /// <summary>The groups the user belongs to, each member with status, location and remaining jobs.</summary>
+        static JsonObject RequestUserGroups(CmsData data, User user, JsonObject body)
+        {
+            var groups = new JsonArray();
+            foreach (var g in data.Groups.Where(g => g.Members.Contains(user.Email)))
+            {
+                var members = new JsonArray();
+                foreach (var m in g.Members.Select(e => data.Users.FirstOrDefault(u => u.Email == e)).Where(u => u != null))
+                    members.Add(new JsonObject
+                    {
+                        ["EmailAddress"] = m.Email,
+                        ["UserName"] = m.UserName,
+                        ["CurrentUserStatus"] = m.UserStatus,
+                        ["CurrentJobStatus"] = m.JobStatus,
+                        ["CurrentLocation"] = m.Location?.DeepClone(),
+                        ["TotalRemainingJobs"] = data.Jobs.Count(j => j.AssignedTo == m.Email && !j.Done).ToString(),
+                        ["CompanyName"] = m.CompanyName,
+                        ["PhoneNumber"] = m.PhoneNumber
+                    });
+                groups.Add(new JsonObject { ["GroupID"] = g.GroupID, ["GroupName"] = g.GroupName, ["TotalMembers"] = members.Count.ToString(), ["Members"] = members });
+            }
+            return new JsonObject { ["Status"] = "1", ["MemberList"] = new JsonObject { ["TotalGroups"] = groups.Count.ToString(), ["GroupsInfo"] = groups } };
+        }
+
+        /// <summary>Gives the job to the assignee; both must exist.</summary>
+        static JsonObject AssignJob(CmsData data, User user, JsonObject body)
+        {
+            var job = data.Jobs.FirstOrDefault(j => j.JobID == (int?)body["jobID"]);
+            var assignee = data.Users.FirstOrDefault(u => u.Email == (string)body["assignEmailAddress"]);
+            if (job == null || assignee == null) return new JsonObject { ["Status"] = "0", ["Message"] = job == null ? "Job not found" : "Assignee not found" };
+            job.AssignedTo = assignee.Email;
+            job.AssignMessage = (string)body["assignMessage"];
+            return new JsonObject { ["Status"] = "1" };
+        }
+
+        static JsonObject LogException(CmsData data, User user, JsonObject body)
+        {
+            data.Exceptions.Add(user.Email + ": " + (string)body["exceptionMessage"]);
+            return new JsonObject { ["Status"] = "1" };
+        }
+    }
+}
