@@ -71,7 +71,7 @@ namespace Android.OS
             lock (queue) queue.RemoveAll(m => m.Owner == owner && Equals(m.Key, key));
         }
 
-        /// <summary>True when nothing is due, nothing runs, and no async void handler is still awaiting.</summary>
+        /// <summary>True when nothing is due within 100 ms, nothing runs, and no async void handler is still awaiting.</summary>
         internal bool IsIdle
         {
             get
@@ -79,7 +79,7 @@ namespace Android.OS
                 lock (queue)
                 {
                     long now = SystemClock.UptimeMillis();
-                    return !busy && Volatile.Read(ref outstanding) == 0 && !queue.Exists(m => m.Due <= now);
+                    return !busy && Volatile.Read(ref outstanding) == 0 && !queue.Exists(m => m.Due <= now + 100);
                 }
             }
         }
