@@ -1917,7 +1917,7 @@ namespace lorriDex.CitizenPublic
                 try
                 {
                     StringBuilder sbPosition = new StringBuilder();
-                    sbPosition.Append(strGeoCodingUrl);
+                    sbPosition.Append(strGeoCodingUrl.Replace("maps.googleapis.com", PrefUtils.getMaps_web_API_host(this)));
                     sbPosition.Append("?address=").Append(Address).Append("&key=" + strGoogleApiKey);
 
                     string DownloadedString = await fnDownloadString(sbPosition.ToString());
@@ -2156,7 +2156,7 @@ namespace lorriDex.CitizenPublic
                     string strTextFilter = ((TextView)txt_filter).Text;
                     try
                     {
-                        string DownloadedString = await fnDownloadString(strAutoCompleteGoogleApi + strTextFilter + "&key=" + strGoogleApiKey);
+                        string DownloadedString = await fnDownloadString(strAutoCompleteGoogleApi.Replace("maps.googleapis.com", PrefUtils.getMaps_web_API_host(this)) + strTextFilter + "&key=" + strGoogleApiKey);
                         if (DownloadedString == "Exception")
                         {
                             Toast.MakeText(this, "Unable to connect to location services!!!", ToastLength.Short).Show();

@@ -15,7 +15,8 @@ namespace lorriDex.CitizenPublic.Tests
     public abstract class OnlineDeviceTest : DeviceTest
     {
         protected readonly CmsData cms = new CmsData();
-        WebApplication server;
+        protected readonly System.Collections.Generic.List<MapsWebApi.Place> places = new System.Collections.Generic.List<MapsWebApi.Place>();
+        WebApplication server, maps;
 
         static int FreePort()
         {
@@ -26,13 +27,25 @@ namespace lorriDex.CitizenPublic.Tests
             return port;
         }
 
-        protected void StartCms(string distanceIndex)
+        static string CertFile(string name)
         {
             string bundle = Environment.GetEnvironmentVariable("SSL_CERT_FILE")
                 ?? throw new InvalidOperationException("SSL_CERT_FILE must name the bundle stubs/CmsServer/make-cert.sh made");
-            string dir = Path.GetDirectoryName(bundle);
+            return Path.Combine(Path.GetDirectoryName(bundle), name);
+        }
+
+        /// <summary>The map web services' stand-in, serving the test's places.</summary>
+        protected void StartMaps()
+        {
+            int port = FreePort();
+            maps = MapsWebApi.Server.Start(places, port, CertFile("localhost.pem"), CertFile("localhost.key"));
+            Prefs(("VePMapsWebAPIHost", "localhost:" + port));
+        }
+
+        protected void StartCms(string distanceIndex)
+        {
             int port1 = FreePort(), port2 = FreePort();
-            server = Server.Start(cms, port1, port2, Path.Combine(dir, "localhost.pem"), Path.Combine(dir, "localhost.key"));
+            server = Server.Start(cms, port1, port2, CertFile("localhost.pem"), CertFile("localhost.key"));
             Prefs(("QuavaVanEmail", "boss@example.com"), ("QuavaVanLoginSession", "S-1"), ("VePCMSWebAPIAddress", "localhost"),
                 ("VePCMSWebAPIPort1st", ":" + port1), ("VePCMSWebAPIPort2nd", ":" + port2), ("VePCMSWebAPIPrefix1st", "api"),
                 ("QuavaVanSetLocationDistanceInKm", distanceIndex));
@@ -47,6 +60,7 @@ namespace lorriDex.CitizenPublic.Tests
         public override void Dispose()
         {
             server?.StopAsync().Wait();
+            maps?.StopAsync().Wait();
             base.Dispose();
         }
     }
