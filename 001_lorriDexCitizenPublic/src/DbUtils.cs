@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Android.Content;
+using lorriDex.CitizenPublic.Data;
 using SQLite;
 
 namespace lorriDex.CitizenPublic
@@ -33,6 +34,7 @@ namespace lorriDex.CitizenPublic
             var db = new SQLiteAsyncConnection(path);
             await db.CreateTableAsync<TeamList>();
             await db.CreateTableAsync<GeoTrackTable>();
+            await db.CreateTableAsync<JobList>();
             return db;
         }
 
@@ -64,6 +66,33 @@ namespace lorriDex.CitizenPublic
             var db = await GetConnection(ctx);
             Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::DeleteTeamList_m " + teamId);
             return await db.ExecuteAsync("DELETE FROM TeamList WHERE TeamId = ?", teamId);
+        }
+
+        public static async Task<List<JobList>> GetAllJobList_m(Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            return await db.Table<JobList>().ToListAsync();
+        }
+
+        public static async Task<int> InsertJobListToDbAsync_m(JobList item, Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::InsertJobListToDbAsync_m " + item.JobID);
+            return await db.InsertAsync(item);
+        }
+
+        public static async Task<int> UpdateJobListToDbNoAsync_m(JobList item, Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::UpdateJobListToDbNoAsync_m " + item.JobID);
+            return await db.UpdateAsync(item);
+        }
+
+        public static async Task<int> DeleteJobList_m(string jobId, Context ctx)
+        {
+            var db = await GetConnection(ctx);
+            Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::DeleteJobList_m " + jobId);
+            return await db.ExecuteAsync("DELETE FROM JobList WHERE JobID = ?", jobId);
         }
 
         /// <summary>

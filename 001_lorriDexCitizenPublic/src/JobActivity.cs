@@ -8,18 +8,14 @@ using Android.Support.V4.Content;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using lorriDex.CitizenPublic.Activity.Authentication;
 using lorriDex.CitizenPublic;
 using lorriDex.CitizenPublic.Data;
-using lorriDex.CitizenPublic.Unit;
-using lorriDex.CitizenPublic.Unit.Tool;
 using Newtonsoft.Json.Linq;
 using SQLite;
 using System;
 using System.Net.NetworkInformation;
 using System.Timers;
 using Android.Support.V7.App;
-using static ExpandListView;
 using Android.Support.V4.View;
 using Android.Views.Animations;
 using Android.Gms.Maps;
@@ -27,7 +23,6 @@ using Android.Gms.Maps.Model;
 using Android.Gms.Common.Apis;
 using Android.Gms.Location;
 using Android.Locations;
-using lorriDex.CitizenPublic.Unit.LoadCircleImage;
 using Java.IO;
 using Android;
 using Android.Support.V4.App;
@@ -37,7 +32,6 @@ using Firebase.Messaging;
 using Android.Gms.Extensions;
 using Android.Support.V7.Widget.Helper;
 using Java.Lang;
-using lorriDex.CitizenPublic.Unit.Camera;
 
 namespace lorriDex.CitizenPublic {
     public partial class JobActivity : FragmentActivity, Android.Widget.NumberPicker.IOnValueChangeListener, IOnMapReadyCallback, GoogleMap.IOnMarkerDragListener {

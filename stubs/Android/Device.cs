@@ -167,6 +167,12 @@ namespace Android.Emulator
             Looper.Post(activity.PerformDestroy, 0);
         }
 
+        internal XElement MenuXml(int menuId) =>
+            XDocument.Load(ResourceFile("menu", ResourceName("Menu", menuId) ?? "", ".xml") ?? throw new Android.Content.Res.Resources.NotFoundException("menu 0x" + menuId.ToString("x"))).Root;
+
+        PopupMenu openMenu;
+        internal void ShowMenu(PopupMenu menu) => openMenu = menu;
+
         internal void ShowDialog(Dialog dialog) { lock (dialogs) { dialogs.Remove(dialog); dialogs.Add(dialog); } }
         internal void DismissDialog(Dialog dialog) { lock (dialogs) dialogs.Remove(dialog); }
         public IReadOnlyList<Dialog> Dialogs { get { lock (dialogs) return dialogs.ToList(); } }
@@ -273,11 +279,12 @@ namespace Android.Emulator
             else throw new InvalidOperationException(id + " is not a picker");
         });
 
-        /// <summary>Chooses item n of the open choice list, else of the suggestions under the last field typed into.</summary>
+        /// <summary>Chooses item n of the open menu or choice list, else of the suggestions under the last field typed into.</summary>
         public void Choose(int n) => Run(() =>
         {
             var dialog = Dialogs.LastOrDefault() as AlertDialog;
-            if (dialog?.ChoiceItems != null) dialog.ChoiceHandler?.Invoke(dialog, new DialogClickEventArgs(n));
+            if (openMenu != null) openMenu.Click(n);
+            else if (dialog?.ChoiceItems != null) dialog.ChoiceHandler?.Invoke(dialog, new DialogClickEventArgs(n));
             else if (SuggestionsShown() && typedInto.Suggestions().Count > n) { var field = typedInto; typedInto = null; field.ChooseSuggestion(n); }
             else throw new InvalidOperationException("nothing to choose from");
         });
@@ -306,7 +313,8 @@ namespace Android.Emulator
         public void Back() => Run(() =>
         {
             var dialog = Dialogs.LastOrDefault();
-            if (dialog != null) { if (dialog.Cancelable) dialog.Dismiss(); }
+            if (openMenu != null) openMenu = null;
+            else if (dialog != null) { if (dialog.Cancelable) dialog.Dismiss(); }
             else Top?.OnBackPressed();
         });
 
@@ -328,6 +336,11 @@ namespace Android.Emulator
                     if (ad?.ChoiceItems != null)
                         for (int i = 0; i < ad.ChoiceItems.Length; i++) sb.AppendLine("  " + i + (i == ad.CheckedItem ? " (*) " : " ( ) ") + ad.ChoiceItems[i]);
                     Describe(d.View, 0, sb);
+                }
+                if (openMenu != null)
+                {
+                    sb.AppendLine("-- menu --");
+                    for (int i = 0; i < openMenu.Menu.Size(); i++) sb.AppendLine("  " + i + " " + openMenu.Menu.GetItem(i).Title);
                 }
                 if (SuggestionsShown())
                 {

@@ -16,6 +16,7 @@ namespace Android.Graphics
         public byte B { get; }
 
         public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
+        public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
 
         public static Color ParseColor(string colorString)
         {

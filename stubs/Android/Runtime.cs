@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's runtime glue (Android.Runtime), the framework's own resource ids
-// (Android.Resource), and namespaces that the app names only in using directives: each of those
-// gets one smallest type.
+// (Android.Resource), and namespaces that the app names only in using directives (Android,
+// Google Play services, Firebase and support-library ones): each of those gets one smallest type.
 using System;
 
 namespace Android.Runtime
@@ -59,4 +59,44 @@ namespace Android.Support.Design.Widget
     {
         public FloatingActionButton(Android.Content.Context context) : base(context) { }
     }
+}
+
+namespace Android.Gms.Common
+{
+    public class ConnectionResult : Java.Lang.Object { }
+}
+
+namespace Android.Gms.Common.Apis
+{
+    public class GoogleApiClient : Java.Lang.Object { }
+}
+
+namespace Android.Gms.Location
+{
+    public class LocationRequest : Java.Lang.Object { }
+}
+
+namespace Android.Gms.Extensions
+{
+    public static class TasksExtensions { }
+}
+
+namespace Firebase.Messaging
+{
+    public class FirebaseMessaging : Java.Lang.Object { }
+}
+
+namespace Android.Support.V4.Content
+{
+    public class ContextCompat : Java.Lang.Object { }
+}
+
+namespace Android.Support.V4.View
+{
+    public class ViewCompat : Java.Lang.Object { }
+}
+
+namespace Android.Support.V7.Widget.Helper
+{
+    public class ItemTouchHelper : Java.Lang.Object { }
 }

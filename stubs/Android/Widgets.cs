@@ -233,6 +233,7 @@ namespace Android.Support.V4.Widget
         public SwipeRefreshLayout(Context context) : base(context) { }
         public bool Refreshing { get; set; }
         public event EventHandler Refresh;
+        public void SetColorSchemeColors(params Android.Graphics.Color[] colors) { }
         internal void PullToRefresh() { Refreshing = true; Refresh?.Invoke(this, EventArgs.Empty); }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the company's CMS web API that the app calls over HTTPS. It answers the requests the
-// app makes (RequestUserGroups, AssignJob, LogException) from the users, sessions, groups, member
+// app makes (RequestUserGroups; AssignJob, RequestJobList, GetJobStatus, LogException) from the users, sessions, groups, member
 // statuses, locations and jobs in a JSON file, keeps its changes in memory while it runs, and
 // listens on 127.0.0.1 on the two ports given, with a certificate for localhost.
 // Usage: CmsServer <data.json> <port1> <port2> <cert.pem> <key.pem>
@@ -46,6 +46,21 @@ namespace CmsServer
         public string AssignedTo { get; set; }
         public bool Done { get; set; }
         public string AssignMessage { get; set; }
+        public string JobType { get; set; } = "";
+        public string JobDetail { get; set; } = "";
+        public string JobStatus { get; set; } = "0";
+        public string CompanyName { get; set; } = "";
+        public string CompanyContact { get; set; } = "";
+        public string CompanyAddress { get; set; } = "";
+        public string CompanyPersonName { get; set; } = "";
+        public string CompanyPersonContact { get; set; } = "";
+        /// <summary>yyyy-MM-dd and HH:mm:ss.</summary>
+        public string StartDate { get; set; } = "";
+        public string EndDate { get; set; } = "";
+        public string StartTime { get; set; } = "";
+        public string EndTime { get; set; } = "";
+        public double Lat { get; set; }
+        public double Lon { get; set; }
     }
 
     public class CmsData
@@ -87,6 +102,8 @@ namespace CmsServer
             app.MapPost("/{prefix}/RequestUserGroups", (HttpContext c) => Answer(c, data, RequestUserGroups));
             app.MapPost("/MobileJobTracker/AssignJob", (HttpContext c) => Answer(c, data, AssignJob));
             app.MapPost("/MobileJobTracker/LogException", (HttpContext c) => Answer(c, data, LogException));
+            app.MapPost("/MobileJobTracker/RequestJobList", (HttpContext c) => Answer(c, data, RequestJobList));
+            app.MapPost("/MobileJobTracker/GetJobStatus", (HttpContext c) => Answer(c, data, GetJobStatus));
             app.Start();
             return app;
         }
@@ -135,6 +152,29 @@ namespace CmsServer
             job.AssignedTo = assignee.Email;
             job.AssignMessage = (string)body["assignMessage"];
             return new JsonObject { ["Status"] = "1" };
+        }
+
+        /// <summary>The user's jobs that are not done.</summary>
+        static JsonObject RequestJobList(CmsData data, User user, JsonObject body)
+        {
+            var jobs = new JsonArray();
+            foreach (var j in data.Jobs.Where(j => j.AssignedTo == user.Email && !j.Done))
+                jobs.Add(new JsonObject
+                {
+                    ["JobID"] = j.JobID.ToString(), ["JobNum"] = j.JobNum, ["JobType"] = j.JobType, ["JobDetail"] = j.JobDetail, ["JobStatus"] = j.JobStatus,
+                    ["CompanyName"] = j.CompanyName, ["CompanyContact"] = j.CompanyContact, ["CompanyAddress"] = j.CompanyAddress,
+                    ["CompanyPersonName"] = j.CompanyPersonName, ["CompanyPersonContact"] = j.CompanyPersonContact,
+                    ["StartDate"] = j.StartDate, ["EndDate"] = j.EndDate, ["StartTime"] = j.StartTime, ["EndTime"] = j.EndTime,
+                    ["Lat"] = j.Lat.ToString(System.Globalization.CultureInfo.InvariantCulture), ["Lon"] = j.Lon.ToString(System.Globalization.CultureInfo.InvariantCulture)
+                });
+            return new JsonObject { ["Status"] = "1", ["TotalJobs"] = jobs.Count.ToString(), ["JobList"] = jobs };
+        }
+
+        /// <summary>The status of one of the user's jobs.</summary>
+        static JsonObject GetJobStatus(CmsData data, User user, JsonObject body)
+        {
+            var job = data.Jobs.FirstOrDefault(j => j.JobID.ToString() == body["jobID"]?.ToString() && j.AssignedTo == user.Email);
+            return job == null ? new JsonObject { ["Status"] = "0", ["Message"] = "Job not found" } : new JsonObject { ["Status"] = "1", ["JobStatus"] = job.JobStatus };
         }
 
         static JsonObject LogException(CmsData data, User user, JsonObject body)

@@ -14,7 +14,7 @@ aapt package -f -m -J "$work/gen" -M Properties/AndroidManifest.xml -S "$work/re
 python3 - "$work" <<'PY'
 import glob, os, re, sys
 names = {os.path.splitext(os.path.basename(f))[0].lower(): os.path.splitext(os.path.basename(f))[0] for f in glob.glob('Resources/*/*.*')}
-for f in glob.glob('Resources/layout/*.xml'):
+for f in glob.glob('Resources/layout/*.xml') + glob.glob('Resources/menu/*.xml'):
     names.update({i.lower(): i for i in re.findall(r'@\+id/(\w+)', open(f).read())})
 kinds = {'attr': 'Attribute', 'drawable': 'Drawable', 'id': 'Id', 'layout': 'Layout', 'menu': 'Menu', 'array': 'Array', 'string': 'String', 'style': 'Style', 'color': 'Color'}
 java = open(glob.glob(sys.argv[1] + '/gen/**/R.java', recursive=True)[0]).read()

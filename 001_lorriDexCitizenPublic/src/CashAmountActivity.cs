@@ -1,0 +1,9 @@
+using Android.App;
+
+namespace lorriDex.CitizenPublic
+{
+    [Activity(Label = "Cash Amount", Theme = "@style/AppTheme")]
+    public class CashAmountActivity : Activity
+    {
+    }
+}
