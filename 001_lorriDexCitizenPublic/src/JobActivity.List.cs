@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Text;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -17,7 +14,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using lorriDex.CitizenPublic.Data;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace lorriDex.CitizenPublic
@@ -113,7 +109,7 @@ namespace lorriDex.CitizenPublic
         {
             try
             {
-                JObject jo = await postToCMS("RequestJobList", new JObject(), ctx);
+                JObject jo = await Utils.postToCMS(PrefUtils.getCMS_web_API_address_Port_2nd(ctx), "MobileJobTracker/RequestJobList", new JObject(), ctx);
                 if (!jo.HasValues || !jo["Status"].ToString().Equals("1"))
                 {
                     Android.Util.Log.Debug("MonoQuavaVan", "JobActivity::RequestJobList failed: " + jo);
@@ -160,7 +156,7 @@ namespace lorriDex.CitizenPublic
         {
             try
             {
-                JObject jo = await postToCMS("GetJobStatus", new JObject { ["jobID"] = jobId }, ctx);
+                JObject jo = await Utils.postToCMS(PrefUtils.getCMS_web_API_address_Port_2nd(ctx), "MobileJobTracker/GetJobStatus", new JObject { ["jobID"] = jobId }, ctx);
                 if (jo.HasValues && jo["Status"].ToString().Equals("1"))
                 {
                     return jo["JobStatus"].ToString();
@@ -171,36 +167,6 @@ namespace lorriDex.CitizenPublic
                 Android.Util.Log.Debug("MonoQuavaVan", "JobActivity::get_current_job_status error: " + e.Message);
             }
             return "-1";
-        }
-
-        /// <summary>
-        /// Posts to the job tracker on the CMS's second port, with the user, device and session
-        /// that every request carries.
-        /// </summary>
-        private static async Task<JObject> postToCMS(string action, JObject body, Context ctx)
-        {
-            String requestURI = "https://" + PrefUtils.getCMS_web_API_address(ctx) + PrefUtils.getCMS_web_API_address_Port_2nd(ctx) + "/MobileJobTracker/" + action;
-            using (var prefs = PreferenceManager.GetDefaultSharedPreferences(ctx))
-            {
-                body["cur_user"] = prefs.GetString("QuavaVanEmail", null);
-                body["QuavaVanLoginSession"] = prefs.GetString("QuavaVanLoginSession", null);
-            }
-            body["pushtoken"] = DeviceUtils.DeviceId(ctx);
-
-            var requestPost = WebRequest.CreateHttp(requestURI);
-            Android.Util.Log.Debug("MonoQuavaVan", "JobActivity::" + action + " REQUEST URI: " + requestURI);
-            requestPost.Method = "POST";
-            requestPost.ContentType = "application/json";
-            var buffer = Encoding.UTF8.GetBytes(body.ToString(Formatting.None));
-            requestPost.ContentLength = buffer.Length;
-            var upOutStream = await requestPost.GetRequestStreamAsync();
-            await upOutStream.WriteAsync(buffer, 0, buffer.Length);
-
-            var response = await requestPost.GetResponseAsync();
-            var sr = new StreamReader(response.GetResponseStream());
-            var result = await sr.ReadToEndAsync();
-            Android.Util.Log.Debug("MonoQuavaVan", "JobActivity::" + action + " response raw : " + result);
-            return JObject.Parse(result);
         }
 
         /// <summary>

@@ -39,7 +39,8 @@ namespace Android.Content
         NoAnimation = 0x10000,
         ClearTop = 0x4000000,
         NewTask = 0x10000000,
-        ClearTask = 0x8000
+        ClearTask = 0x8000,
+        NewDocument = 0x80000
     }
 
     public class Intent : Java.Lang.Object
@@ -58,6 +59,17 @@ namespace Android.Content
         public Intent PutExtra(string name, int value) => Put(name, value);
         public Intent PutExtra(string name, bool value) => Put(name, value);
         public Intent PutExtra(string name, double value) => Put(name, value);
+        public Intent PutExtra(string name, Java.Lang.Object value) => Put(name, value);
+        public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionChooser = "android.intent.action.CHOOSER";
+        public const string ExtraStream = "android.intent.extra.STREAM";
+        public const string ExtraIntent = "android.intent.extra.INTENT";
+        public const string ExtraTitle = "android.intent.extra.TITLE";
+        public string Type { get; private set; }
+        public Intent SetType(string type) { Type = type; return this; }
+
+        public static Intent CreateChooser(Intent target, string title) =>
+            new Intent(ActionChooser).PutExtra(ExtraIntent, target).PutExtra(ExtraTitle, title);
 
         Intent Put(string name, object value)
         {
@@ -73,7 +85,8 @@ namespace Android.Content
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
 
-        public override string ToString() => string.Join(" ", ExtrasList.Select(e => e.Key + "=" + e.Value));
+        public override string ToString() =>
+            string.Join(" ", new[] { Type }.Where(t => t != null).Concat(ExtrasList.Select(e => e.Key + "=" + (e.Value is Intent i ? "[" + i.Action + " " + i + "]" : e.Value))));
     }
 
     public class DialogClickEventArgs : EventArgs
@@ -214,6 +227,7 @@ namespace Android.Content.Res
     public partial class Resources : Java.Lang.Object
     {
         public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics();
+        public string[] GetStringArray(int id) => Device.Current.StringArray(id);
     }
 }
 

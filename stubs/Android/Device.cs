@@ -54,7 +54,7 @@ namespace Android.Emulator
             DataDir = Path.GetFullPath(dataDir);
             Directory.CreateDirectory(DataDir);
             PackageName = app.GetName().Name;
-            Out = output ?? Console.Out;
+            Out = output ?? (Console.Out is LogcatWriter ? new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true } : Console.Out);
             resourceDir = Path.Combine(Path.GetDirectoryName(app.Location), "Resources");
             var designer = app.GetCustomAttribute<Android.Runtime.ResourceDesignerAttribute>();
             resourceClass = app.GetType(designer.FullName);
@@ -67,6 +67,8 @@ namespace Android.Emulator
         {
             Current?.Shutdown();
             Current = new Device(app, dataDir, output);
+            // As on a device, what the app writes to the console goes to the logcat.
+            Console.SetOut(new LogcatWriter());
             Looper.MainLooper = Current.Looper;
             Application.Context = new Application();
             return Current;
@@ -165,6 +167,15 @@ namespace Android.Emulator
             }
             lock (dialogs) dialogs.RemoveAll(d => d.Context == activity);
             Looper.Post(activity.PerformDestroy, 0);
+        }
+
+        internal string[] StringArray(int arrayId)
+        {
+            string name = ResourceName("Array", arrayId);
+            var dir = new DirectoryInfo(Path.Combine(resourceDir, "values"));
+            var array = dir.Exists ? dir.GetFiles("*.xml").SelectMany(f => XDocument.Load(f.FullName).Root.Elements("string-array"))
+                .FirstOrDefault(e => (string)e.Attribute("name") == name) : null;
+            return array?.Elements("item").Select(i => i.Value).ToArray() ?? throw new Android.Content.Res.Resources.NotFoundException("array 0x" + arrayId.ToString("x"));
         }
 
         internal XElement MenuXml(int menuId) =>
@@ -276,6 +287,7 @@ namespace Android.Emulator
         {
             var v = Find(id);
             if (v is NumberPicker picker) picker.Scroll(n);
+            else if (v is AdapterView list) list.Select(n);
             else throw new InvalidOperationException(id + " is not a picker");
         });
 
@@ -379,7 +391,7 @@ namespace Android.Emulator
                 }
                 return;
             }
-            string line = v is ViewGroup && !v.HasOnClickListeners ? null : Line(v);
+            string line = v is ViewGroup && !v.HasOnClickListeners && !(v is AdapterView) ? null : Line(v);
             if (line != null) sb.AppendLine(pad + line);
             if (v is ViewGroup g) foreach (var c in g.Children) Describe(c, line != null ? depth + 1 : depth, sb);
         }
@@ -391,7 +403,9 @@ namespace Android.Emulator
             {
                 NumberPicker p => p.Value + (p.DisplayedValues != null && p.Value < p.DisplayedValues.Length ? " \"" + p.DisplayedValues[p.Value] + "\"" : ""),
                 CompoundButton c => (c.Checked ? "on" : "off") + (c.Text.Length > 0 ? " \"" + c.Text + "\"" : ""),
+                AdapterView a => a.SelectedItemPosition + " \"" + a.SelectedItem + "\" of " + (a.Adapter?.Count ?? 0),
                 TextView t => t.Text.Length > 0 ? "\"" + t.Text + "\"" : null,
+                Microcharts.Droid.ChartView chart => string.Join(", ", chart.Chart?.Entries.Select(e => e.Label + " " + e.ValueLabel) ?? Enumerable.Empty<string>()),
                 ImageView i when i.ImageResource != 0 => "image=" + ResourceName("Drawable", i.ImageResource),
                 _ => null
             };
@@ -436,6 +450,13 @@ namespace Android.Emulator
                 default: Out.WriteLine("commands: tap <id> [n], type <id> <text>, pick <id> <n>, choose <n>, pull <id>, drag <lat> <lng>, back, wait <ms>, screen, quit"); break;
             }
         }
+    }
+
+    class LogcatWriter : TextWriter
+    {
+        public override System.Text.Encoding Encoding => System.Text.Encoding.UTF8;
+        public override void WriteLine(string value) => Device.Current?.Logcat("I/stdout: " + value);
+        public override void Write(char value) { }
     }
 
     public class InflateException : Exception

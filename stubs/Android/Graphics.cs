@@ -57,6 +57,18 @@ namespace Android.Graphics
         public int Width => Sk.Width;
         public int Height => Sk.Height;
         public Config GetConfig() => Config.Argb8888;
+        public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap(new SKBitmap(width, height, SKColorType.Rgba8888, SKAlphaType.Premul));
+
+        public bool Compress(CompressFormat format, int quality, System.IO.Stream stream)
+        {
+            using (var data = Sk.Encode(SKEncodedImageFormat.Png, quality)) data.SaveTo(stream);
+            return true;
+        }
+
+        public class CompressFormat : Java.Lang.Object
+        {
+            public static readonly CompressFormat Png = new CompressFormat();
+        }
         public Bitmap Copy(Config config, bool isMutable) => new Bitmap(Sk.Copy(SKColorType.Rgba8888));
 
         public class Config : Java.Lang.Object

@@ -18,6 +18,14 @@ namespace Java.Lang
         public string SimpleName => type.Name;
     }
 
+    public class Integer : Object
+    {
+        public Integer(int value) { Value = value; }
+        public int Value { get; }
+        public int IntValue() => Value;
+        public override string ToString() => Value.ToString();
+    }
+
     public interface IRunnable
     {
         void Run();
@@ -48,4 +56,14 @@ namespace Java.IO
         public bool Exists() => System.IO.File.Exists(AbsolutePath) || System.IO.Directory.Exists(AbsolutePath);
         public bool Mkdirs() { System.IO.Directory.CreateDirectory(AbsolutePath); return true; }
     }
+}
+
+namespace Java.Security
+{
+    public class MessageDigest : Java.Lang.Object { }
+}
+
+namespace Org.Json
+{
+    public class JSONObject : Java.Lang.Object { }
 }

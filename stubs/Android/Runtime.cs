@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's runtime glue (Android.Runtime), the framework's own resource ids
 // (Android.Resource), and namespaces that the app names only in using directives (Android,
-// Google Play services, Firebase and support-library ones): each of those gets one smallest type.
+// Google Play services, Firebase, PCLStorage and support-library ones, and the types named by a
+// using static): each of those gets one smallest type. Also StrictMode, Uri and ConstraintLayout.
 using System;
 
 namespace Android.Runtime
@@ -99,4 +100,66 @@ namespace Android.Support.V4.View
 namespace Android.Support.V7.Widget.Helper
 {
     public class ItemTouchHelper : Java.Lang.Object { }
+}
+
+namespace Android.App
+{
+    public class DownloadManager : Java.Lang.Object { }
+    public class TaskStackBuilder : Java.Lang.Object { }
+}
+
+namespace Android.Media.Audiofx
+{
+    public class DynamicsProcessing : Java.Lang.Object { }
+}
+
+namespace Android.Support.V4.Graphics.Drawable
+{
+    public class RoundedBitmapDrawable : Android.Graphics.Drawables.Drawable { }
+}
+
+namespace Android.Renderscripts
+{
+    public class Sampler : Java.Lang.Object { }
+}
+
+namespace PCLStorage
+{
+    public static class FileSystem { }
+}
+
+namespace Android.Support.Constraints
+{
+    public class ConstraintLayout : Android.Views.ViewGroup
+    {
+        public ConstraintLayout(Android.Content.Context context) : base(context) { }
+    }
+}
+
+namespace Android.Net
+{
+    public class Uri : Java.Lang.Object
+    {
+        readonly string uri;
+        Uri(string uri) { this.uri = uri; }
+        public static Uri FromFile(Java.IO.File file) => new Uri("file://" + file.AbsolutePath);
+        public static Uri Parse(string uriString) => new Uri(uriString);
+        public override string ToString() => uri;
+    }
+}
+
+namespace Android.OS
+{
+    public static class StrictMode
+    {
+        public static void SetVmPolicy(VmPolicy policy) { }
+
+        public class VmPolicy : Java.Lang.Object
+        {
+            public class Builder : Java.Lang.Object
+            {
+                public VmPolicy Build() => new VmPolicy();
+            }
+        }
+    }
 }

@@ -75,6 +75,21 @@ namespace Android.Views
         public void SetBackgroundResource(int resid) => BackgroundResource = resid;
         public void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color;
         public void StartAnimation(Animations.Animation animation) { }
+
+        /// <summary>Draws the view as the device shows it: its background colour, then the text of each shown text view, one a line.</summary>
+        public void Draw(Android.Graphics.Canvas canvas)
+        {
+            if (BackgroundColor.A != 0) canvas.DrawColor(BackgroundColor);
+            var paint = new Android.Graphics.Paint(Android.Graphics.PaintFlags.AntiAlias) { Color = Android.Graphics.Color.Black, TextSize = 28 };
+            float y = 40;
+            void Walk(View v)
+            {
+                if (v.Visibility != ViewStates.Visible) return;
+                if (v is Android.Widget.TextView t && t.Text.Length > 0) { canvas.DrawText(t.Text, 20, y, paint); y += 40; }
+                if (v is ViewGroup g) foreach (var c in g.Children) Walk(c);
+            }
+            Walk(this);
+        }
         public void ClearAnimation() { }
         public bool RequestFocus() => true;
 

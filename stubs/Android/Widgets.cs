@@ -187,6 +187,16 @@ namespace Android.Widget
         }
     }
 
+    public class Spinner : AdapterView
+    {
+        public Spinner(Context context) : base(context) { }
+    }
+
+    public class RadioGroup : LinearLayout
+    {
+        public RadioGroup(Context context) : base(context) { }
+    }
+
     public interface IListAdapter
     {
         int Count { get; }
@@ -214,6 +224,28 @@ namespace Android.Widget
     public abstract class AdapterView : ViewGroup
     {
         protected AdapterView(Context context) : base(context) { }
+
+        public IListAdapter Adapter { get; set; }
+        public int SelectedItemPosition { get; private set; }
+        public object SelectedItem => Adapter != null && SelectedItemPosition < Adapter.Count ? Adapter.GetItem(SelectedItemPosition) : null;
+        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
+        public void SetSelection(int position) => SelectedItemPosition = position;
+
+        /// <summary>What a person's choice in the list does: select the item and tell the listener.</summary>
+        internal void Select(int position)
+        {
+            SelectedItemPosition = position;
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, position));
+        }
+
+        public class ItemSelectedEventArgs : EventArgs
+        {
+            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) { Parent = parent; View = view; Position = position; Id = id; }
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
 
         public class ItemClickEventArgs : EventArgs
         {

@@ -1,7 +1,8 @@
 // Stand-in for the company's CMS web API that the app calls over HTTPS. It answers the requests the
-// app makes (RequestUserGroups; AssignJob, RequestJobList, GetJobStatus, LogException) from the users, sessions, groups, member
-// statuses, locations and jobs in a JSON file, keeps its changes in memory while it runs, and
-// listens on 127.0.0.1 on the two ports given, with a certificate for localhost.
+// app makes (team groups, user profile, the job tracker's and the evacuation's requests) from the
+// users, sessions, groups, member statuses, locations, jobs and evacuation settings in a JSON file,
+// keeps its changes in memory while it runs, and listens on 127.0.0.1 on the two ports given, with a
+// certificate for localhost.
 // Usage: CmsServer <data.json> <port1> <port2> <cert.pem> <key.pem>
 using System;
 using System.Collections.Generic;
@@ -30,6 +31,30 @@ namespace CmsServer
         public string JobStatus { get; set; }
         /// <summary>An array of {TS, Lat, Lon} fixes, or one {Lat, Lon} object.</summary>
         public JsonNode Location { get; set; }
+        /// <summary>The id of the evacuation location in the user's profile.</summary>
+        public string EvacuationLocation { get; set; } = "";
+        /// <summary>Whether the user controls the evacuations of that location (may end them).</summary>
+        public bool ControlsEvacuation { get; set; }
+        /// <summary>The user's status in an evacuation's head count (Safe, InDanger, ... or NoReply).</summary>
+        public string EvacuationStatus { get; set; } = "NoReply";
+    }
+
+    public class NamedItem
+    {
+        public string ID { get; set; }
+        public string Name { get; set; }
+    }
+
+    public class Evacuation
+    {
+        public string TrackID { get; set; }
+        public string Company { get; set; }
+        public string Mode { get; set; }
+        public string Reason { get; set; }
+        public string Location { get; set; }
+        public string MusterPoint { get; set; }
+        public bool Ongoing { get; set; }
+        public List<string> Messages { get; set; } = new List<string>();
     }
 
     public class Group
@@ -69,6 +94,10 @@ namespace CmsServer
         public List<Group> Groups { get; set; } = new List<Group>();
         public List<Job> Jobs { get; set; } = new List<Job>();
         public List<string> Exceptions { get; set; } = new List<string>();
+        public List<NamedItem> EvacuationReasons { get; set; } = new List<NamedItem>();
+        public List<NamedItem> EvacuationLocations { get; set; } = new List<NamedItem>();
+        public List<NamedItem> MusterPoints { get; set; } = new List<NamedItem>();
+        public List<Evacuation> Evacuations { get; set; } = new List<Evacuation>();
 
         public static CmsData Load(string path) =>
             JsonSerializer.Deserialize<CmsData>(File.ReadAllText(path), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
@@ -100,6 +129,12 @@ namespace CmsServer
             });
             var app = builder.Build();
             app.MapPost("/{prefix}/RequestUserGroups", (HttpContext c) => Answer(c, data, RequestUserGroups));
+            app.MapPost("/{prefix}/RequestUserProfile", (HttpContext c) => Answer(c, data, RequestUserProfile));
+            app.MapPost("/MobileEmergency/RequestEvacuationSetting", (HttpContext c) => Answer(c, data, RequestEvacuationSetting));
+            app.MapPost("/MobileEmergency/StartEvacuation", (HttpContext c) => Answer(c, data, StartEvacuation));
+            app.MapPost("/MobileEmergency/EndEvacuation", (HttpContext c) => Answer(c, data, EndEvacuation));
+            app.MapPost("/MobileEmergency/EvacuationTrigger", (HttpContext c) => Answer(c, data, EvacuationTrigger));
+            app.MapPost("/MobileEmergency/RequestEvacuationHeadCount", (HttpContext c) => Answer(c, data, RequestEvacuationHeadCount));
             app.MapPost("/MobileJobTracker/AssignJob", (HttpContext c) => Answer(c, data, AssignJob));
             app.MapPost("/MobileJobTracker/LogException", (HttpContext c) => Answer(c, data, LogException));
             app.MapPost("/MobileJobTracker/RequestJobList", (HttpContext c) => Answer(c, data, RequestJobList));
@@ -175,6 +210,80 @@ namespace CmsServer
         {
             var job = data.Jobs.FirstOrDefault(j => j.JobID.ToString() == body["jobID"]?.ToString() && j.AssignedTo == user.Email);
             return job == null ? new JsonObject { ["Status"] = "0", ["Message"] = "Job not found" } : new JsonObject { ["Status"] = "1", ["JobStatus"] = job.JobStatus };
+        }
+
+        static JsonObject RequestUserProfile(CmsData data, User user, JsonObject body) => new JsonObject
+        {
+            ["Status"] = "1",
+            ["Settings"] = new JsonObject
+            {
+                ["VePEmergency_Location_Selected"] = user.EvacuationLocation, ["QuavaVanUserName"] = user.UserName,
+                ["QuavaVanCompanyName"] = user.CompanyName, ["QuavaVanPhoneNo"] = user.PhoneNumber
+            }
+        };
+
+        static JsonArray Items(List<NamedItem> items) => new JsonArray(items.Select(i => (JsonNode)new JsonObject { ["ID"] = i.ID, ["Name"] = i.Name }).ToArray());
+
+        static Evacuation Ongoing(CmsData data, User user) => data.Evacuations.FirstOrDefault(e => e.Company == user.CompanyName && e.Ongoing);
+
+        /// <summary>The reasons, locations and muster points, the company's ongoing evacuation, and whether the user controls it.</summary>
+        static JsonObject RequestEvacuationSetting(CmsData data, User user, JsonObject body)
+        {
+            var ongoing = Ongoing(data, user);
+            var last = data.Evacuations.LastOrDefault(e => e.Company == user.CompanyName);
+            return new JsonObject
+            {
+                ["Status"] = "1", ["Reasons"] = Items(data.EvacuationReasons), ["Locations"] = Items(data.EvacuationLocations), ["MusterPoints"] = Items(data.MusterPoints),
+                ["Ongoing"] = ongoing != null ? "1" : "0", ["Mode"] = last?.Mode ?? "-1", ["TrackID"] = last?.TrackID ?? "-1",
+                ["HasControl"] = user.ControlsEvacuation ? "1" : "0"
+            };
+        }
+
+        /// <summary>One evacuation at a time per company, of a known reason, location and muster point.</summary>
+        static JsonObject StartEvacuation(CmsData data, User user, JsonObject body)
+        {
+            if (Ongoing(data, user) != null) return new JsonObject { ["Status"] = "0", ["Message"] = "An evacuation is already ongoing" };
+            string reason = (string)body["EvacReason"], location = (string)body["EvacLocation"], musterPoint = (string)body["EvacMusterPoint"];
+            if (!data.EvacuationReasons.Any(r => r.ID == reason) || !data.EvacuationLocations.Any(l => l.ID == location) || !data.MusterPoints.Any(m => m.ID == musterPoint))
+                return new JsonObject { ["Status"] = "0", ["Message"] = "Unknown reason, location or muster point" };
+            var evacuation = new Evacuation
+            {
+                TrackID = "E" + (data.Evacuations.Count + 1), Company = user.CompanyName, Mode = (string)body["EvacMode"] == "1" ? "1" : "0",
+                Reason = reason, Location = location, MusterPoint = musterPoint, Ongoing = true
+            };
+            data.Evacuations.Add(evacuation);
+            return new JsonObject { ["Status"] = "1", ["TrackID"] = evacuation.TrackID };
+        }
+
+        static Evacuation Tracked(CmsData data, User user, JsonObject body) =>
+            data.Evacuations.FirstOrDefault(e => e.Company == user.CompanyName && e.TrackID == (string)body["TrackID"]);
+
+        static JsonObject EndEvacuation(CmsData data, User user, JsonObject body)
+        {
+            if (!user.ControlsEvacuation) return new JsonObject { ["Status"] = "0", ["Message"] = "Not permitted" };
+            var evacuation = Tracked(data, user, body);
+            if (evacuation == null || !evacuation.Ongoing) return new JsonObject { ["Status"] = "-5", ["Message"] = "This evacuation has ended" };
+            evacuation.Ongoing = false;
+            return new JsonObject { ["Status"] = "1" };
+        }
+
+        /// <summary>A broadcast message for the evacuation with this tracking id, kept while it is ongoing.</summary>
+        static JsonObject EvacuationTrigger(CmsData data, User user, JsonObject body)
+        {
+            var evacuation = Tracked(data, user, body);
+            if (evacuation == null || !evacuation.Ongoing) return new JsonObject { ["Status"] = "-5", ["Message"] = "This evacuation has ended" };
+            evacuation.Messages.Add((string)body["EvacActionMessage"] + ": " + (string)body["EvacMessage"]);
+            return new JsonObject { ["Status"] = "1" };
+        }
+
+        /// <summary>Every member of the evacuating company with their status.</summary>
+        static JsonObject RequestEvacuationHeadCount(CmsData data, User user, JsonObject body)
+        {
+            var evacuation = Tracked(data, user, body);
+            if (evacuation == null) return new JsonObject { ["Status"] = "0", ["Message"] = "Unknown evacuation" };
+            var rows = data.Users.Where(u => u.CompanyName == evacuation.Company)
+                .Select(u => (JsonNode)new JsonObject { ["UserName"] = u.UserName, ["EmailAddress"] = u.Email, ["UserStatus"] = u.EvacuationStatus });
+            return new JsonObject { ["Status"] = "1", ["HeadCount"] = new JsonArray(rows.ToArray()) };
         }
 
         static JsonObject LogException(CmsData data, User user, JsonObject body)
