@@ -271,6 +271,7 @@ namespace Android.Emulator
         public void Tap(string id, int n = 0) => Run(() =>
         {
             var v = Find(id, n);
+            if (!v.Enabled) throw new InvalidOperationException(id + " is disabled");
             v.DispatchTouch(MotionEventActions.Down);
             v.DispatchTouch(MotionEventActions.Up);
             v.PerformClick();
