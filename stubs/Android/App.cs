@@ -29,7 +29,6 @@ namespace Android.App
         internal View ContentView;
         ActionBar actionBar;
         Window window;
-        internal bool Destroyed;
 
         public Intent Intent { get; set; }
         public bool IsFinishing { get; internal set; }
@@ -44,7 +43,7 @@ namespace Android.App
         protected virtual void OnStop() { }
         protected virtual void OnDestroy() { }
         internal void PerformCreate() { OnCreate(null); OnStart(); OnResume(); }
-        internal void PerformDestroy() { OnPause(); OnStop(); OnDestroy(); Destroyed = true; }
+        internal void PerformDestroy() { OnPause(); OnStop(); OnDestroy(); }
 
         public virtual void OnBackPressed() => Finish();
         public void Finish() => Device.Current.Finish(this);
@@ -134,7 +133,6 @@ namespace Android.Support.V4.App
     public class Fragment : Java.Lang.Object
     {
         public int Id { get; internal set; }
-        public Context Context { get; internal set; }
     }
 
     public class FragmentManager : Java.Lang.Object

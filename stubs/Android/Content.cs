@@ -56,9 +56,6 @@ namespace Android.Content
         public ActivityFlags Flags { get; private set; }
 
         public Intent PutExtra(string name, string value) => Put(name, value);
-        public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, bool value) => Put(name, value);
-        public Intent PutExtra(string name, double value) => Put(name, value);
         public Intent PutExtra(string name, Java.Lang.Object value) => Put(name, value);
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionChooser = "android.intent.action.CHOOSER";
@@ -80,8 +77,6 @@ namespace Android.Content
 
         object Get(string name) => ExtrasList.FirstOrDefault(e => e.Key == name).Value;
         public string GetStringExtra(string name) => Get(name)?.ToString();
-        public int GetIntExtra(string name, int defaultValue) => Get(name) is int i ? i : defaultValue;
-        public bool GetBooleanExtra(string name, bool defaultValue) => Get(name) is bool b ? b : defaultValue;
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
 

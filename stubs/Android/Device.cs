@@ -121,7 +121,6 @@ namespace Android.Emulator
                 string cls = ((string)e.Attribute(AndroidNs + "name") ?? (string)e.Attribute("class")).Split('.').Last();
                 var type = typeof(Device).Assembly.GetTypes().First(t => t.Name == cls);
                 var fragment = (Fragment)Activator.CreateInstance(type);
-                fragment.Context = context;
                 if (idText != null) fragment.Id = IdOf(idText.Split('/').Last());
                 (context as FragmentActivity)?.SupportFragmentManager.Fragments.Add(fragment);
             }

@@ -28,7 +28,6 @@ namespace Android.OS
             thread.Start();
         }
 
-        public Thread Thread => thread;
         internal bool IsCurrentThread => Thread.CurrentThread == thread;
 
         void Loop()
@@ -125,9 +124,6 @@ namespace Android.OS
 
     public class Bundle : Java.Lang.Object
     {
-        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
-        public void PutString(string key, string value) => Values[key] = value;
-        public string GetString(string key) => Values.TryGetValue(key, out var v) ? v as string : null;
     }
 
     public static class SystemClock
