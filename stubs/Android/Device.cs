@@ -45,7 +45,6 @@ namespace Android.Emulator
         public Android.Content.Res.Resources Resources { get; } = new Android.Content.Res.Resources();
         public TextWriter Out { get; }
         public Looper Looper { get; }
-        public List<Exception> Errors { get; } = new List<Exception>();
         public IReadOnlyList<string> Toasts { get { lock (toasts) return toasts.ToList(); } }
 
         Device(Assembly app, string dataDir, TextWriter output)
@@ -59,7 +58,7 @@ namespace Android.Emulator
             var designer = app.GetCustomAttribute<Android.Runtime.ResourceDesignerAttribute>();
             resourceClass = app.GetType(designer.FullName);
             Looper = new Looper();
-            Looper.OnError = e => { lock (Errors) Errors.Add(e); Out.WriteLine("FATAL EXCEPTION: " + e); };
+            Looper.OnError = e => Out.WriteLine("FATAL EXCEPTION: " + e);
         }
 
         /// <summary>Boots the device for an app: its UI thread, Application.Context and data folder.</summary>
