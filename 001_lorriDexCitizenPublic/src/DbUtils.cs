@@ -55,7 +55,7 @@ namespace lorriDex.CitizenPublic
         {
             var db = await GetConnection(ctx);
             Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::UpdateTeamListToDbNoAsync_m " + item.UserEmailPlusTeamId);
-            return await db.UpdateAsync(item);
+            return await db.InsertOrReplaceAsync(item);
         }
 
         /// <summary>

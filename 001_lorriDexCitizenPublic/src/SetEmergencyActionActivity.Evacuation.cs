@@ -92,12 +92,16 @@ namespace lorriDex.CitizenPublic
                 foreach (var item in jo["Locations"]) Emergency_Location[item["ID"].ToString()] = item["Name"].ToString();
                 foreach (var item in jo["MusterPoints"]) Emergency_MusterPoint[item["ID"].ToString()] = item["Name"].ToString();
                 EmergencyActionOngoing = jo["Ongoing"].ToString();
-                selectedEvacuationMode = jo["Mode"].ToString();
                 using (var prefs = PreferenceManager.GetDefaultSharedPreferences(ctx))
                 using (var editor = prefs.Edit())
                 {
                     editor.PutString("VePEmergencyActionOngoing", EmergencyActionOngoing);
-                    editor.PutString("VePEmergencyActionOngoingMode", selectedEvacuationMode);
+                    // The mode of an ended evacuation must not replace the one the user chose.
+                    if (EmergencyActionOngoing.Equals("1"))
+                    {
+                        selectedEvacuationMode = jo["Mode"].ToString();
+                        editor.PutString("VePEmergencyActionOngoingMode", selectedEvacuationMode);
+                    }
                     editor.PutString("VePEmergencyActionCurrentEmergencyTrackId", jo["TrackID"].ToString());
                     editor.Apply();
                 }

@@ -812,7 +812,7 @@ namespace lorriDex.CitizenPublic
                     try
                     {
                         // An alpha below 1 is treated as a cooldown. The tap is refused, and 15 s
-                        // later the alpha is set back to 1.
+                        // later the alpha is set back to 1 and the button enabled again.
                         if (btn_emergency_action_trigger.Alpha < 1f)
                         {
                             Toast.MakeText(this, "Please do not trigger evacuation too frequent, wait a while and try again.", ToastLength.Long).Show();
@@ -825,6 +825,7 @@ namespace lorriDex.CitizenPublic
                                     LoaderHide(currentActivityContext);
 
                                     btn_emergency_action_trigger.Alpha = 1f;
+                                    btn_emergency_action_trigger.Enabled = true;
                                 }, 15000);
 
                             }

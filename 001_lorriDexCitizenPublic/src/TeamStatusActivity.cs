@@ -3342,7 +3342,7 @@ namespace lorriDex.CitizenPublic
             builder.SetTitle(fDialogTitle);
 
             // Find the current map type to pre-check the item representing the current state.
-            int checkItem = map_view.MapType - 1;
+            int checkItem = Array.IndexOf(new[] { GoogleMap.MapTypeNormal, GoogleMap.MapTypeHybrid, GoogleMap.MapTypeTerrain, GoogleMap.MapTypeSatellite }, map_view.MapType);
 
             // Add an OnClickListener to the dialog, so that the selection will be handled.
             builder.SetSingleChoiceItems(

@@ -12,7 +12,7 @@ namespace lorriDex.CitizenPublic.Tests
     [Collection("device")]
     public class EvacuationTests : OnlineDeviceTest
     {
-        void LaunchSetupScreen()
+        void LaunchSetupScreen(bool waitForTrigger = true)
         {
             foreach (var (name, status) in new[] { ("Boss", "Safe"), ("Ann", "SafeInjured"), ("Bob", "InDanger"), ("Cat", "NoReply") })
             {
@@ -28,18 +28,19 @@ namespace lorriDex.CitizenPublic.Tests
             cms.MusterPoints.Add(new NamedItem { ID = "M1", Name = "Car park A" });
             StartCms("0");
             device.Launch(typeof(SetEmergencyActionActivity));
+            if (!waitForTrigger) return;
             // The trigger takes full alpha 3.5 s after the screen opens.
             Thread.Sleep(3600);
             device.WaitIdle();
         }
 
-        void StartEvacuation()
+        void StartEvacuation(string question = "Are you sure you want to start the evacuation drill?")
         {
             device.Pick("spinner_emergency_reason", 1);
             device.Pick("spinner_emergency_location", 1);
             device.Pick("spinner_emergency_musterpoint", 1);
             device.Tap("btn_emergency_action_trigger");
-            Assert.Equal("Are you sure you want to start the evacuation drill?", Text("text"));
+            Assert.Equal(question, Text("text"));
             device.Tap("yesNoOption_YesBtn");
         }
 
@@ -53,9 +54,16 @@ namespace lorriDex.CitizenPublic.Tests
         }
 
         [Fact]
-        public void Trigger_RefusesAnotherLocation_ThenStartsTheEvacuation()
+        public void Trigger_ReloadsTheSettings_RefusesAnotherLocation_ThenStartsTheEvacuationInTheChosenMode()
         {
             LaunchSetupScreen();
+            device.Tap("btn_evacuate_mode_real");
+            device.Pick("spinner_emergency_location", 1);
+            device.Pick("spinner_emergency_musterpoint", 1);
+            device.Tap("btn_emergency_action_trigger");
+            Assert.Equal("Please wait for the evacuation data to load...", device.Toasts.Last());
+
+            Thread.Sleep(1600);
             device.Pick("spinner_emergency_reason", 1);
             device.Pick("spinner_emergency_location", 2);
             device.Pick("spinner_emergency_musterpoint", 1);
@@ -64,13 +72,26 @@ namespace lorriDex.CitizenPublic.Tests
             Assert.Empty(cms.Evacuations);
 
             Thread.Sleep(1600);
-            StartEvacuation();
+            StartEvacuation("Are you sure you want to start the emergency evacuation?");
 
             var evacuation = Assert.Single(cms.Evacuations);
-            Assert.Equal(("R1", "L1", "M1", "0", true), (evacuation.Reason, evacuation.Location, evacuation.MusterPoint, evacuation.Mode, evacuation.Ongoing));
+            Assert.Equal(("R1", "L1", "M1", "1", true), (evacuation.Reason, evacuation.Location, evacuation.MusterPoint, evacuation.Mode, evacuation.Ongoing));
             var prefs = PreferenceManager.GetDefaultSharedPreferences(Application.Context);
             Assert.Equal(("1", evacuation.TrackID), (prefs.GetString("VePEmergencyActionOngoing", ""), prefs.GetString("VePEmergencyActionCurrentEmergencyTrackId", "")));
             Assert.Equal("Evacuation Status", Text("JobDetailActivityTitle_lbl"));
+        }
+
+        [Fact]
+        public void TapBeforeTheTriggerIsReady_IsRefused_AndTheTriggerWorksAfterTheCooldown()
+        {
+            LaunchSetupScreen(waitForTrigger: false);
+            device.Tap("btn_emergency_action_trigger");
+            Assert.Equal("Please do not trigger evacuation too frequent, wait a while and try again.", device.Toasts.Last());
+
+            Thread.Sleep(15100);
+            device.WaitIdle();
+            StartEvacuation();
+            Assert.Single(cms.Evacuations);
         }
 
         [Fact]

@@ -34,6 +34,18 @@ namespace lorriDex.CitizenPublic.Tests
         }
 
         [Fact]
+        public void MapTypeDialog_ReopensWithTheChosenTypeChecked()
+        {
+            LoggedInOffline("8");
+            device.Launch(typeof(TeamStatusActivity));
+
+            device.Tap("btn_map_change");
+            device.Choose(1);
+            device.Tap("btn_map_change");
+            Assert.Contains("(*) Hybrid", device.Screen());
+        }
+
+        [Fact]
         public void DistancePicker_Index0KeepsThoseWithin1Km_Index8ShowsEveryone()
         {
             LoggedInOffline("0");

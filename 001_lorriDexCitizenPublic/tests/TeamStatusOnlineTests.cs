@@ -35,15 +35,15 @@ namespace lorriDex.CitizenPublic.Tests
 
             device.Launch(typeof(TeamStatusActivity));
 
-            // Team 10 was stored: Ann's row is updated, and her one fix's coordinates are kept.
+            // Team 10 was stored: Ann's row is updated, her one fix's coordinates are kept, and Boss, who joined it, is stored.
             var ann = Stored("ann@example.com_10");
             Assert.Equal(("2", "3.048", "101.691", "1"), (ann.JobStatus, ann.UserLatestLat, ann.UserLatestLng, ann.JobCount));
-            Assert.Null(Stored("boss@example.com_10"));
+            Assert.Equal("3.0475", Stored("boss@example.com_10").UserLatestLat);
             // Team 20 was new: its members are inserted, with the newest of Dan's fixes.
             Assert.Equal("3.04", Stored("dan@example.com_20").UserLatestLat);
             // Team 30 is no longer in the reply.
             Assert.Null(Stored("old@example.com_30"));
-            Assert.Equal(new[] { "Ann" }, Slot(1));
+            Assert.Equal(new[] { "Boss", "Ann" }, Slot(1));
             Assert.Equal(new[] { "Boss", "Dan" }, Slot(2));
         }
 
