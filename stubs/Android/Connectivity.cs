@@ -34,7 +34,14 @@ namespace Plugin.Connectivity
                     try
                     {
                         var connect = client.ConnectAsync(host, port);
-                        return await Task.WhenAny(connect, Task.Delay(msTimeout)) == connect && client.Connected;
+                        if (await Task.WhenAny(connect, Task.Delay(msTimeout)) != connect)
+                        {
+                            // timed out: the connect still ends (faulted once the client is disposed); observe it
+                            _ = connect.ContinueWith(t => t.Exception, TaskContinuationOptions.OnlyOnFaulted);
+                            return false;
+                        }
+                        await connect; // a refused connection throws here and is caught below
+                        return client.Connected;
                     }
                     catch (Exception)
                     {
