@@ -19,6 +19,15 @@ namespace EvsaRio.Tests
         {
             Assert.Equal(expected, new PasswordPolicy().IsValid(password));
         }
+
+        [Fact]
+        public void IsValid_TakesTheConfiguredLengthAndCounts()
+        {
+            Assert.False(new PasswordPolicy { Minimum_Length = 10 }.IsValid("Abcdefg1"));
+            Assert.True(new PasswordPolicy { Minimum_Length = 10 }.IsValid("Abcdefghi1"));
+            Assert.False(new PasswordPolicy { Upper_Case_length = 2 }.IsValid("Abcdefg1"));
+            Assert.True(new PasswordPolicy { Upper_Case_length = 2 }.IsValid("ABcdefg1"));
+        }
     }
 
     public class PasswordAESHashTests

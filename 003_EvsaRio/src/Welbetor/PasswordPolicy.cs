@@ -37,21 +37,21 @@ namespace EvsaRio.Welbetor
         //Do string password checking
         public bool IsValid (string Password)
         {
-            if (Password.Length >= 8 && Password.Length <= 15)
+            if (Password.Length >= Minimum_Length && Password.Length <= 15)
             {
-                if (UpperCaseCount(Password) > 0 && LowerCaseCount(Password) > 0 && NumericCount(Password) > 0)
+                if (UpperCaseCount(Password) >= Upper_Case_length && LowerCaseCount(Password) >= Lower_Case_length && NumericCount(Password) >= Numeric_length)
                 {
                     return true;
                 }
-                else if (UpperCaseCount(Password) > 0 && LowerCaseCount(Password) > 0 && SymbolCount(Password) > 0)
+                else if (UpperCaseCount(Password) >= Upper_Case_length && LowerCaseCount(Password) >= Lower_Case_length && SymbolCount(Password) >= Symbol_length)
                 {
                     return true;
                 }
-                else if (UpperCaseCount(Password) > 0 && NumericCount(Password) > 0 && SymbolCount(Password) > 0)
+                else if (UpperCaseCount(Password) >= Upper_Case_length && NumericCount(Password) >= Numeric_length && SymbolCount(Password) >= Symbol_length)
                 {
                     return true;
                 }
-                else if (LowerCaseCount(Password) > 0 && NumericCount(Password) > 0 && SymbolCount(Password) > 0)
+                else if (LowerCaseCount(Password) >= Lower_Case_length && NumericCount(Password) >= Numeric_length && SymbolCount(Password) >= Symbol_length)
                 {
                     return true;
                 }
