@@ -59,13 +59,13 @@ namespace lorriDex.CitizenPublic
         }
 
         /// <summary>
-        /// Deletes every member row of the team.
+        /// Deletes one member's row of one team.
         /// </summary>
-        public static async Task<int> DeleteTeamList_m(string teamId, Context ctx)
+        public static async Task<int> DeleteTeamList_m(string userEmailPlusTeamId, Context ctx)
         {
             var db = await GetConnection(ctx);
-            Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::DeleteTeamList_m " + teamId);
-            return await db.ExecuteAsync("DELETE FROM TeamList WHERE TeamId = ?", teamId);
+            Android.Util.Log.Debug("MonoQuavaVan", "DbUtils::DeleteTeamList_m " + userEmailPlusTeamId);
+            return await db.ExecuteAsync("DELETE FROM TeamList WHERE UserEmailPlusTeamId = ?", userEmailPlusTeamId);
         }
 
         public static async Task<List<JobList>> GetAllJobList_m(Context ctx)

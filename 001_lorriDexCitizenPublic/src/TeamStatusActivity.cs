@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Net;
 using Android.App;
 using Android.Content;
@@ -258,11 +259,11 @@ namespace lorriDex.CitizenPublic
                         // ContentLength is the UTF-8 byte count, not the string length, so text
                         // with multi-byte characters still sends the whole body.
                         requestPost.ContentLength = buffer.Length;
-                        var upOutStream = await requestPost.GetRequestStreamAsync();
+                        using var upOutStream = await requestPost.GetRequestStreamAsync();
                         await upOutStream.WriteAsync(buffer, 0, buffer.Length);
 
-                        var response = await requestPost.GetResponseAsync();
-                        var sr = new StreamReader(response.GetResponseStream());
+                        using var response = await requestPost.GetResponseAsync();
+                        using var sr = new StreamReader(response.GetResponseStream());
                         var result = await sr.ReadToEndAsync();
                         Android.Util.Log.Debug("MonoQuavaVan", "TeamStatusActivity::RequestUserGroups get response data json raw : " + result);
                         var jo = JObject.Parse(result);
@@ -431,17 +432,17 @@ namespace lorriDex.CitizenPublic
                                 bool existInSUMArray = false;
                                 foreach (TeamList dbitem in _temp)
                                 {
-                                    if (rowRoutetask.TeamId.Equals(dbitem.TeamId))
+                                    if (rowRoutetask.UserEmailPlusTeamId.Equals(dbitem.UserEmailPlusTeamId))
                                     {
                                         existInSUMArray = true;
                                     }
                                 }
-                                // Local rows whose team no longer appears in the server reply are
-                                // deleted.
+                                // Local rows whose member and team no longer appear in the server
+                                // reply are deleted.
                                 if (!existInSUMArray)
                                 {//not exist
-                                    await DbUtils.DeleteTeamList_m(rowRoutetask.TeamId, ctx);
-                                    System.Console.WriteLine("TeamStatusActivity", "Sync Local Team DeleteTeamList_m " + rowRoutetask.TeamId);
+                                    await DbUtils.DeleteTeamList_m(rowRoutetask.UserEmailPlusTeamId, ctx);
+                                    System.Console.WriteLine("TeamStatusActivity", "Sync Local Team DeleteTeamList_m " + rowRoutetask.UserEmailPlusTeamId);
                                 }
                             }
 
@@ -824,7 +825,7 @@ namespace lorriDex.CitizenPublic
                 return false;
             }
 
-            for (int i = 0; i < teamIdList.Count; i++)
+            for (int i = 0; i < teamIdList.Count && i < Allteam.Count; i++)
             {
                 foreach (TeamList item in TeamAllList)
                 {
@@ -1678,7 +1679,7 @@ namespace lorriDex.CitizenPublic
             if (selectedLocationMode.Equals("0"))
             {//mylocation
                 //lat lng
-                final_track_latlng = current_Lat.ToString() + "," + current_Long.ToString();
+                final_track_latlng = current_Lat.ToString(CultureInfo.InvariantCulture) + "," + current_Long.ToString(CultureInfo.InvariantCulture);
                 if (selectedMaxDistanceIndex.Equals("0"))
                 {
                     txt_teamStatustitle.Text = "My team within 1km from " + text_result + " location";
@@ -1739,7 +1740,7 @@ namespace lorriDex.CitizenPublic
                 }
                 else
                 {
-                    final_track_latlng = current_Lat.ToString() + "," + current_Long.ToString();
+                    final_track_latlng = current_Lat.ToString(CultureInfo.InvariantCulture) + "," + current_Long.ToString(CultureInfo.InvariantCulture);
                 }
                 if (selectedMaxDistanceIndex.Equals("0"))
                 {
@@ -1798,7 +1799,7 @@ namespace lorriDex.CitizenPublic
                 }
                 else
                 {
-                    final_track_latlng = current_Lat.ToString() + "," + current_Long.ToString();
+                    final_track_latlng = current_Lat.ToString(CultureInfo.InvariantCulture) + "," + current_Long.ToString(CultureInfo.InvariantCulture);
                 }
                 if (selectedMaxDistanceIndex.Equals("0"))
                 {
@@ -1849,7 +1850,7 @@ namespace lorriDex.CitizenPublic
             else
             {
                 txt_teamStatustitle.Text = "Default: My team located anywhere from " + text_result + " location";
-                final_track_latlng = current_Lat.ToString() + "," + current_Long.ToString();
+                final_track_latlng = current_Lat.ToString(CultureInfo.InvariantCulture) + "," + current_Long.ToString(CultureInfo.InvariantCulture);
                 final_track_distance = "0";
             }
             // In assign-job mode, the job location replaces the centre chosen above, whatever the
@@ -1867,8 +1868,8 @@ namespace lorriDex.CitizenPublic
             // list reload.
             if (final_track_latlng_temp.Length == 2)
             {
-                final_track_lat = double.Parse(final_track_latlng_temp[0]);
-                final_track_lng = double.Parse(final_track_latlng_temp[1]);
+                final_track_lat = double.Parse(final_track_latlng_temp[0], CultureInfo.InvariantCulture);
+                final_track_lng = double.Parse(final_track_latlng_temp[1], CultureInfo.InvariantCulture);
                 final_track_distance_in_meter = double.Parse(final_track_distance);
                 return true;
             }
@@ -1909,8 +1910,8 @@ namespace lorriDex.CitizenPublic
             InputMethodManager inputManager = (InputMethodManager)GetSystemService("input_method");
             inputManager.HideSoftInputFromWindow(txt_filter.WindowToken, HideSoftInputFlags.NotAlways);
 
-            // Spaces become '+' for the geocoding query string.
-            string Address = txt_filter.Text.Replace(" ", "+");
+            // The address is URL-encoded for the geocoding query string, so spaces become '+'.
+            string Address = WebUtility.UrlEncode(txt_filter.Text);
             txt_filter.SetSelection(0);
             if (Address != string.Empty)
             {
@@ -1924,6 +1925,7 @@ namespace lorriDex.CitizenPublic
                     if (DownloadedString == "Exception")
                     {
                         Toast.MakeText(this, "Unable to connect to location services!!!", ToastLength.Short).Show();
+                        return;
                     }
 
                     double lat = 3.117196, lng = 101.678054;
@@ -1958,7 +1960,7 @@ namespace lorriDex.CitizenPublic
                         //---------------
                         final_track_lat = lat;
                         final_track_lng = lng;
-                        selectedCustomLatLng = lat.ToString() + "|" + lng.ToString();
+                        selectedCustomLatLng = lat.ToString(CultureInfo.InvariantCulture) + "|" + lng.ToString(CultureInfo.InvariantCulture);
                         using (ISharedPreferences settings = PreferenceManager.GetDefaultSharedPreferences(this))
                         {
                             using (ISharedPreferencesEditor editor = settings.Edit())
@@ -2156,7 +2158,7 @@ namespace lorriDex.CitizenPublic
                     string strTextFilter = ((TextView)txt_filter).Text;
                     try
                     {
-                        string DownloadedString = await fnDownloadString(strAutoCompleteGoogleApi.Replace("maps.googleapis.com", PrefUtils.getMaps_web_API_host(this)) + strTextFilter + "&key=" + strGoogleApiKey);
+                        string DownloadedString = await fnDownloadString(strAutoCompleteGoogleApi.Replace("maps.googleapis.com", PrefUtils.getMaps_web_API_host(this)) + WebUtility.UrlEncode(strTextFilter) + "&key=" + strGoogleApiKey);
                         if (DownloadedString == "Exception")
                         {
                             Toast.MakeText(this, "Unable to connect to location services!!!", ToastLength.Short).Show();
@@ -2320,7 +2322,7 @@ namespace lorriDex.CitizenPublic
                                 current_Lat = geoTrackItem.Lat;
                                 current_Long = geoTrackItem.Lon;
                             }
-                            selectedCustomLatLng = current_Lat.ToString() + "|" + current_Long.ToString();
+                            selectedCustomLatLng = current_Lat.ToString(CultureInfo.InvariantCulture) + "|" + current_Long.ToString(CultureInfo.InvariantCulture);
                             using (ISharedPreferencesEditor editor = settings.Edit())
                             {
                                 editor.PutString("QuavaVanSetCustomLocation", selectedCustomLatLng);
@@ -2636,7 +2638,7 @@ namespace lorriDex.CitizenPublic
             {
                 // The current centre is saved as the custom point in every mode, not only in
                 // custom mode.
-                selectedCustomLatLng = final_track_lat.ToString() + "|" + final_track_lng.ToString();
+                selectedCustomLatLng = final_track_lat.ToString(CultureInfo.InvariantCulture) + "|" + final_track_lng.ToString(CultureInfo.InvariantCulture);
                 using (ISharedPreferences settings = PreferenceManager.GetDefaultSharedPreferences(this))
                 {
                     using (ISharedPreferencesEditor editor = settings.Edit())
@@ -2919,8 +2921,8 @@ namespace lorriDex.CitizenPublic
                 String[] locationset_temp = settings.GetString("QuavaVanSetCustomLocation", "-1").Split('|');
                 if (locationset_temp.Length > 1)
                 {
-                    myCurrentLocation_lat = double.Parse(locationset_temp[0]);
-                    myCurrentLocation_lon = double.Parse((locationset_temp[1]));
+                    myCurrentLocation_lat = double.Parse(locationset_temp[0], CultureInfo.InvariantCulture);
+                    myCurrentLocation_lon = double.Parse((locationset_temp[1]), CultureInfo.InvariantCulture);
                 }
             }
             latLngSource = new LatLng(myCurrentLocation_lat, myCurrentLocation_lon);
@@ -3121,7 +3123,7 @@ namespace lorriDex.CitizenPublic
             latLngSource = new LatLng(marker.Position.Latitude, marker.Position.Longitude);
             final_track_lat = marker.Position.Latitude;
             final_track_lng = marker.Position.Longitude;
-            selectedCustomLatLng = final_track_lat.ToString() + "|" + final_track_lng.ToString();
+            selectedCustomLatLng = final_track_lat.ToString(CultureInfo.InvariantCulture) + "|" + final_track_lng.ToString(CultureInfo.InvariantCulture);
             using (ISharedPreferences settings = PreferenceManager.GetDefaultSharedPreferences(this))
             {
                 using (ISharedPreferencesEditor editor = settings.Edit())
@@ -3255,10 +3257,10 @@ namespace lorriDex.CitizenPublic
                 Android.Graphics.Rect bounds = new Android.Graphics.Rect();
                 paint.GetTextBounds(mText, 0, mText.Length, bounds);
                 int x = (bitmap.Width - bounds.Width()) / 2;
-                int y = (bitmap.Width + bounds.Height()) / 2;
+                int y = (bitmap.Height + bounds.Height()) / 2;
 
                 Android.Graphics.Canvas canvas = new Android.Graphics.Canvas(bitmap);
-                canvas.DrawText(mText, x * scale, y * scale, paint);
+                canvas.DrawText(mText, x, y, paint);
 
                 return bitmap;
             }
@@ -3599,11 +3601,11 @@ namespace lorriDex.CitizenPublic
                 var buffer = Encoding.UTF8.GetBytes(jsonText);
                 Android.Util.Log.Debug("MonoQuavaVan", "job_assign() send data json length : " + buffer.Length);
                 requestPost.ContentLength = buffer.Length;
-                var upOutStream = await requestPost.GetRequestStreamAsync();
+                using var upOutStream = await requestPost.GetRequestStreamAsync();
                 await upOutStream.WriteAsync(buffer, 0, buffer.Length);
 
-                var response = await requestPost.GetResponseAsync();
-                var sr = new StreamReader(response.GetResponseStream());
+                using var response = await requestPost.GetResponseAsync();
+                using var sr = new StreamReader(response.GetResponseStream());
                 var result = await sr.ReadToEndAsync();
                 var jo = JObject.Parse(result);
                 if (jo.HasValues && jo["Status"].ToString().Equals("1"))
@@ -3661,7 +3663,7 @@ namespace lorriDex.CitizenPublic
 
                 if (teamIdList != null && teamIdList.Count > 0)
                 {
-                    if (teamIdList.Count == 5)
+                    if (teamIdList.Count >= 5)
                     {
                         //show all 5
                         team_btn_layout_1.Visibility = ViewStates.Visible;
@@ -3798,7 +3800,7 @@ namespace lorriDex.CitizenPublic
         {
             base.OnBackPressed();
             // Stopping the 15 s sync here keeps it from reloading after the screen is left.
-            synHandler.RemoveCallbacks(syncDataInterval);
+            synHandler?.RemoveCallbacks(syncDataInterval);
             if (TeamAllList != null)
             {
                 TeamAllList = null;
@@ -3809,7 +3811,7 @@ namespace lorriDex.CitizenPublic
         protected override void OnDestroy()
         {
             base.OnDestroy();
-            synHandler.RemoveCallbacks(syncDataInterval);
+            synHandler?.RemoveCallbacks(syncDataInterval);
             // self is cleared so static dialogs no longer reach this instance.
             if (self != null)
             {

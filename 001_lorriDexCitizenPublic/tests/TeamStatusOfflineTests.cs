@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Globalization;
+using Android.App;
+using Android.Content;
 using Android.Widget;
 using Xunit;
 
@@ -31,6 +34,50 @@ namespace lorriDex.CitizenPublic.Tests
             Assert.Empty(Slot(3));
             Assert.Equal("My team located anywhere from my location", device.Run(() => TeamStatusActivity.txt_teamStatustitle.Text));
             Assert.Contains("Data fetched", device.Toasts);
+        }
+
+        [Fact]
+        public void MoreThanFiveTeams_TheFirstFiveFillTheSlots()
+        {
+            LoggedInOffline("8");
+            SeedTeams();
+            Seed(Member("Cy", "30", "0", 3.0476, 101.6907), Member("Di", "40", "0", 3.0476, 101.6907),
+                Member("Em", "50", "0", 3.0476, 101.6907), Member("Fy", "60", "0", 3.0476, 101.6907));
+            device.Launch(typeof(TeamStatusActivity));
+
+            Assert.Equal(new[] { "Zed" }, Slot(2));
+            Assert.Equal(new[] { "Em" }, Slot(5));
+        }
+
+        [Fact]
+        public void CommaDecimalLocale_TheListStillLoads()
+        {
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                LoggedInOffline("8");
+                SeedTeams();
+                device.Launch(typeof(TeamStatusActivity));
+
+                Assert.Equal(new[] { "Far", "Ida", "Eric", "Olga", "Nat" }, Slot(1));
+                Assert.Equal("My team located anywhere from my location", device.Run(() => TeamStatusActivity.txt_teamStatustitle.Text));
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+            }
+        }
+
+        [Fact]
+        public void BackBeforeTheMapIsReady_LeavesTheScreen()
+        {
+            LoggedInOffline("8");
+            device.Run(() =>
+            {
+                Application.Context.StartActivity(new Intent(Application.Context, typeof(TeamStatusActivity)));
+                device.Top.OnBackPressed();
+            });
+            Assert.Null(device.Top);
         }
 
         [Fact]

@@ -27,11 +27,11 @@ namespace lorriDex.CitizenPublic.Tests
         TeamList Stored(string email) => DbUtils.GetAllTeamList_m(Application.Context).Result.FirstOrDefault(t => t.UserEmailPlusTeamId == email);
 
         [Fact]
-        public void Sync_InsertsNewTeams_UpdatesStoredTeams_DeletesTeamsTheServerDropped()
+        public void Sync_InsertsNewTeams_UpdatesStoredTeams_DeletesTeamsAndMembersTheServerDropped()
         {
             TwoGroups();
             StartCms("8");
-            Seed(Member("Ann", "10", "0", 0, 0), Member("Old", "30", "0", 3.0475, 101.6906));
+            Seed(Member("Ann", "10", "0", 0, 0), Member("Gone", "10", "0", 3.0475, 101.6906), Member("Old", "30", "0", 3.0475, 101.6906));
 
             device.Launch(typeof(TeamStatusActivity));
 
@@ -41,8 +41,9 @@ namespace lorriDex.CitizenPublic.Tests
             Assert.Equal("3.0475", Stored("boss@example.com_10").UserLatestLat);
             // Team 20 was new: its members are inserted, with the newest of Dan's fixes.
             Assert.Equal("3.04", Stored("dan@example.com_20").UserLatestLat);
-            // Team 30 is no longer in the reply.
+            // Team 30 is no longer in the reply, and Gone has left team 10.
             Assert.Null(Stored("old@example.com_30"));
+            Assert.Null(Stored("gone@example.com_10"));
             Assert.Equal(new[] { "Boss", "Ann" }, Slot(1));
             Assert.Equal(new[] { "Boss", "Dan" }, Slot(2));
         }
