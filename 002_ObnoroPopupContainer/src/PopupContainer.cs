@@ -46,11 +46,11 @@ namespace Obnoro.PopupContainer
         }
 
         /// <summary>
-        /// popup is only created once Width has changed, so calling this before the first layout
-        /// dereferences null.
+        /// popup is otherwise only created once Width has changed, so a call before the first layout
+        /// creates it here; a dismissal before then has nothing to dismiss.
         /// </summary>
-        public void ShowPopup(ContentView InjectedView) => popup.ShowPopup(InjectedView, BoxColor);
-        public void DismissPopup() => popup.DismissPopup();
+        public void ShowPopup(ContentView InjectedView) { Initialize(); popup.ShowPopup(InjectedView, BoxColor); }
+        public void DismissPopup() => popup?.DismissPopup();
 
 
 
@@ -58,8 +58,8 @@ namespace Obnoro.PopupContainer
         protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            // Initialize runs on the first Width change, after children declared in XAML or code
-            // are already added, so they can be moved into the stack; the null check on popup
+            // Initialize runs on the first Width change (or an earlier ShowPopup), after children
+            // declared in XAML or code are already added, so they can be moved into the stack; the null check on popup
             // keeps later width changes from repeating it.
             if (propertyName == "Width") Initialize();   
         }        
@@ -104,7 +104,8 @@ namespace Obnoro.PopupContainer
                 };
 
 
-                //place views
+                //place views, in place of an earlier popup's box
+                layout.Children.Clear();
                 layout.Children.Add(box,
 
                                //center horizontally
@@ -134,8 +135,7 @@ namespace Obnoro.PopupContainer
             public async void DismissPopup()
             {
                 #region DISSMISSAL ANIMATION
-                // Each ShowPopup adds another box to layout and none is removed here, so earlier
-                // popups stay in the layout underneath.
+                // The box stays in layout, hidden, until the next ShowPopup replaces it.
                 await this.ScaleTo(0, 200);
                 //we set size and visibility to 0 at the end of animation 
                 this.Scale = 0;

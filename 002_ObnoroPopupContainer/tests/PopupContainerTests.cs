@@ -73,6 +73,53 @@ namespace Obnoro.PopupContainer.Tests
         }
 
         [Fact]
+        public async Task ShowPopupBeforeTheFirstLayout_ShowsItOnceLaidOut()
+        {
+            PopupContainer container = null;
+            var child = new BoxView();
+            await OnUi(() =>
+            {
+                container = new PopupContainer();
+                ((ICollection<View>)container.Children).Add(child);
+                container.DismissPopup();
+                container.ShowPopup(new ContentView { Content = new BoxView { WidthRequest = 200, HeightRequest = 100 } });
+                ConsolePlatform.Render(container);
+                container.Layout(new Rectangle(0, 0, 400, 800));
+            });
+            await Task.Delay(700);
+            await OnUi(() =>
+            {
+                Assert.Same(container.Children[0], child.Parent);
+                var box = ((RelativeLayout)Popup(container).Content).Children[0];
+                Assert.Equal(new Rectangle(100, 350, 200, 100), box.Bounds);
+                Assert.True(Popup(container).IsVisible);
+            });
+        }
+
+        [Fact]
+        public async Task ShowAgainAfterDismiss_ShowsOnlyTheNewBox()
+        {
+            PopupContainer container = null;
+            var second = new ContentView { Content = new BoxView { WidthRequest = 100, HeightRequest = 50 } };
+            await OnUi(() =>
+            {
+                container = LaidOut(new BoxView());
+                container.ShowPopup(new ContentView { Content = new BoxView { WidthRequest = 200, HeightRequest = 100 } });
+            });
+            await Task.Delay(700);
+            await OnUi(() => container.DismissPopup());
+            await Task.Delay(600);
+            await OnUi(() => container.ShowPopup(second));
+            await Task.Delay(700);
+            await OnUi(() =>
+            {
+                var box = (Layout<View>)Assert.Single(((RelativeLayout)Popup(container).Content).Children);
+                Assert.Same(second, ((StackLayout)box.Children[0]).Children[0]);
+                Assert.Equal(new Rectangle(150, 375, 100, 50), box.Bounds);
+            });
+        }
+
+        [Fact]
         public async Task DismissPopup_ScalesOutAndHides()
         {
             PopupContainer container = null;
