@@ -97,32 +97,10 @@ namespace Obnoro.PopupContainer.Tests
         }
 
         [Fact]
-        public async Task ShowAgainAfterDismiss_ShowsOnlyTheNewBox()
+        public async Task DismissPopup_ScalesOutAndHides_ShowingAgainShowsOnlyTheNewBox()
         {
             PopupContainer container = null;
             var second = new ContentView { Content = new BoxView { WidthRequest = 100, HeightRequest = 50 } };
-            await OnUi(() =>
-            {
-                container = LaidOut(new BoxView());
-                container.ShowPopup(new ContentView { Content = new BoxView { WidthRequest = 200, HeightRequest = 100 } });
-            });
-            await Task.Delay(700);
-            await OnUi(() => container.DismissPopup());
-            await Task.Delay(600);
-            await OnUi(() => container.ShowPopup(second));
-            await Task.Delay(700);
-            await OnUi(() =>
-            {
-                var box = (Layout<View>)Assert.Single(((RelativeLayout)Popup(container).Content).Children);
-                Assert.Same(second, ((StackLayout)box.Children[0]).Children[0]);
-                Assert.Equal(new Rectangle(150, 375, 100, 50), box.Bounds);
-            });
-        }
-
-        [Fact]
-        public async Task DismissPopup_ScalesOutAndHides()
-        {
-            PopupContainer container = null;
             await OnUi(() =>
             {
                 container = LaidOut(new BoxView());
@@ -135,6 +113,14 @@ namespace Obnoro.PopupContainer.Tests
             {
                 Assert.Equal(0, Popup(container).Scale);
                 Assert.False(Popup(container).IsVisible);
+            });
+            await OnUi(() => container.ShowPopup(second));
+            await Task.Delay(700);
+            await OnUi(() =>
+            {
+                var box = (Layout<View>)Assert.Single(((RelativeLayout)Popup(container).Content).Children);
+                Assert.Same(second, ((StackLayout)box.Children[0]).Children[0]);
+                Assert.Equal(new Rectangle(150, 375, 100, 50), box.Bounds);
             });
         }
     }
