@@ -90,7 +90,7 @@ namespace lorriDex.CitizenPublic
                 items.Add(job);
             }
             recyclerview_job.SetLayoutManager(new LinearLayoutManager(ctx, LinearLayoutManager.Vertical, false));
-            recyclerview_job.SetAdapter(new RecyclerAdapter(items) { hasInternet = hasInternet, mby = this });
+            recyclerview_job.SetAdapter(new RecyclerAdapter(items) { hasInternet = hasInternet, jobActivity = this });
             if (items.Count == 0)
             {
                 txt_default.Visibility = ViewStates.Visible;
@@ -291,7 +291,7 @@ namespace lorriDex.CitizenPublic
             /// The tapped row's job is past its scheduled end.
             /// </summary>
             public bool exceededScheduledTime;
-            public JobActivity mby;
+            public JobActivity jobActivity;
 
             public RecyclerAdapter(JobListAdapter<JobList> Mitems)
             {

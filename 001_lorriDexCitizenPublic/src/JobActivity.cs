@@ -59,10 +59,10 @@ namespace lorriDex.CitizenPublic {
                         Button mbtn_close = add_form.FindViewById<Button>(Resource.Id.btnok);
                         // A new dialog is built on every tap. It uses the button's context because
                         // a dialog needs a window-bearing context.
-                        Android.App.AlertDialog builder = new Android.App.AlertDialog.Builder(myholder.mbtnJobDetail.Context, 5).Create();
+                        Android.App.AlertDialog builder = new Android.App.AlertDialog.Builder(myholder.mbtnJobDetail.Context, Android.App.AlertDialog.ThemeDeviceDefaultLight).Create();
                         // Window features must be requested before the dialog's content is added,
                         // so this call stays ahead of SetView and Show.
-                        builder.RequestWindowFeature(1);
+                        builder.RequestWindowFeature((int)WindowFeatures.NoTitle);
                         // A transparent window lets only the inflated layout's own background show
                         // around the content.
                         builder.Window.SetBackgroundDrawable(new ColorDrawable(Android.Graphics.Color.Transparent));
@@ -93,7 +93,7 @@ namespace lorriDex.CitizenPublic {
                                     // The server's answer is preferred over the row. Control
                                     // returns here after the await, so the row fields read below
                                     // may have been rebound in the meantime.
-                                    status_str = await mby.get_current_job_status(myholder.mtxtJobId.Text, myholder.mbtnJobDetail.Context);
+                                    status_str = await jobActivity.get_current_job_status(myholder.mtxtJobId.Text, myholder.mbtnJobDetail.Context);
                                     // A "-1" result is not used as a status. The row's own status
                                     // replaces it, just as when offline.
                                     if (status_str.Equals("-1"))
