@@ -701,12 +701,9 @@ namespace lorriDex.CitizenPublic
                 safePercentage = 0;
             }
 
-            // The drawable ids are looked up by field name through reflection. Renaming or
-            // removing one of these drawables compiles fine but makes GetField return null, which
-            // throws at runtime when OnCreate reaches this line.
-            var P_resourceId_gray = (int)typeof(Resource.Drawable).GetField("btn_setLocGray").GetValue(null);
-            var P_resourceId_blue = (int)typeof(Resource.Drawable).GetField("btn_setLocBlue").GetValue(null);
-            var P_resourceId_blueRight = (int)typeof(Resource.Drawable).GetField("btn_setLocBlueRight").GetValue(null);
+            var P_resourceId_gray = Resource.Drawable.btn_setLocGray;
+            var P_resourceId_blue = Resource.Drawable.btn_setLocBlue;
+            var P_resourceId_blueRight = Resource.Drawable.btn_setLocBlueRight;
 
             // Only "1" selects real mode. Any other stored value, including the "-1" default,
             // shows and flags drill mode.

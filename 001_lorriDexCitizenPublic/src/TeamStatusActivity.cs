@@ -879,23 +879,20 @@ namespace lorriDex.CitizenPublic
                 // a visible expand arrow.
                 if (teamListitems_1.Count <= 3)
                 {
-                    int myImageResource1 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_1.SetImageResource(myImageResource1);
+                    btn_arrow_expand_team_1.SetImageResource(Resource.Drawable.ic_arrow_down);
                     btn_arrow_expand_team_1.Visibility = ViewStates.Gone;
                     framelayout_1.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                 }
                 else
                 {//more than 3 , set amximum stuff 
-                    int myImageResource1 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_1.SetImageResource(myImageResource1);
+                    btn_arrow_expand_team_1.SetImageResource(Resource.Drawable.ic_arrow_down);
                     btn_arrow_expand_team_1.Visibility = ViewStates.Visible;
                     framelayout_1.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                 }
             }
             else
             {
-                int myImageResource1 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                btn_arrow_expand_team_1.SetImageResource(myImageResource1);
+                btn_arrow_expand_team_1.SetImageResource(Resource.Drawable.ic_arrow_down);
                 btn_arrow_expand_team_1.Visibility = ViewStates.Gone;
                 framelayout_1.Visibility = ViewStates.Gone;
             }
@@ -931,15 +928,13 @@ namespace lorriDex.CitizenPublic
 
                 if (teamListitems_2.Count <= 3)
                 {
-                    int myImageResource2 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_2.SetImageResource(myImageResource2);
+                    btn_arrow_expand_team_2.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_2.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                     btn_arrow_expand_team_2.Visibility = ViewStates.Gone;
                 }
                 else
                 {//more than 3 , set amximum stuff 
-                    int myImageResource2 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_2.SetImageResource(myImageResource2);
+                    btn_arrow_expand_team_2.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_2.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                     btn_arrow_expand_team_2.Visibility = ViewStates.Visible;
                 }
@@ -948,8 +943,7 @@ namespace lorriDex.CitizenPublic
             {
                 framelayout_2.Visibility = ViewStates.Gone;
                 btn_arrow_expand_team_2.Visibility = ViewStates.Gone;
-                int myImageResource2 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                btn_arrow_expand_team_2.SetImageResource(myImageResource2);
+                btn_arrow_expand_team_2.SetImageResource(Resource.Drawable.ic_arrow_down);
             }
 
             //team 3
@@ -982,15 +976,13 @@ namespace lorriDex.CitizenPublic
 
                 if (teamListitems_3.Count <= 3)
                 {
-                    int myImageResource3 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_3.SetImageResource(myImageResource3);
+                    btn_arrow_expand_team_3.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_3.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                     btn_arrow_expand_team_3.Visibility = ViewStates.Gone;
                 }
                 else
                 {//more than 3 , set amximum stuff 
-                    int myImageResource3 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_3.SetImageResource(myImageResource3);
+                    btn_arrow_expand_team_3.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_3.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                     btn_arrow_expand_team_3.Visibility = ViewStates.Visible;
                 }
@@ -999,8 +991,7 @@ namespace lorriDex.CitizenPublic
             {
                 framelayout_3.Visibility = ViewStates.Gone;
                 btn_arrow_expand_team_3.Visibility = ViewStates.Gone;
-                int myImageResource3 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                btn_arrow_expand_team_3.SetImageResource(myImageResource3);
+                btn_arrow_expand_team_3.SetImageResource(Resource.Drawable.ic_arrow_down);
             }
             //team 4
 
@@ -1033,15 +1024,13 @@ namespace lorriDex.CitizenPublic
 
                 if (teamListitems_4.Count <= 3)
                 {
-                    int myImageResource4 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_4.SetImageResource(myImageResource4);
+                    btn_arrow_expand_team_4.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_4.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                     btn_arrow_expand_team_4.Visibility = ViewStates.Gone;
                 }
                 else
                 {//more than 3 , set amximum stuff 
-                    int myImageResource4 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_4.SetImageResource(myImageResource4);
+                    btn_arrow_expand_team_4.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_4.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                     btn_arrow_expand_team_4.Visibility = ViewStates.Visible;
 
@@ -1049,8 +1038,7 @@ namespace lorriDex.CitizenPublic
             }
             else
             {
-                int myImageResource4 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                btn_arrow_expand_team_4.SetImageResource(myImageResource4);
+                btn_arrow_expand_team_4.SetImageResource(Resource.Drawable.ic_arrow_down);
                 btn_arrow_expand_team_4.Visibility = ViewStates.Gone;
                 framelayout_4.Visibility = ViewStates.Gone;
             }
@@ -1086,23 +1074,20 @@ namespace lorriDex.CitizenPublic
 
                 if (teamListitems_5.Count <= 3)
                 {
-                    int myImageResource5 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_5.SetImageResource(myImageResource5);
+                    btn_arrow_expand_team_5.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_5.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                     btn_arrow_expand_team_5.Visibility = ViewStates.Gone;
                 }
                 else
                 {//more than 3 , set amximum stuff 
-                    int myImageResource5 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_5.SetImageResource(myImageResource5);
+                    btn_arrow_expand_team_5.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_5.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                     btn_arrow_expand_team_5.Visibility = ViewStates.Visible;
                 }
             }
             else
             {
-                int myImageResource5 = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                btn_arrow_expand_team_5.SetImageResource(myImageResource5);
+                btn_arrow_expand_team_5.SetImageResource(Resource.Drawable.ic_arrow_down);
                 btn_arrow_expand_team_5.Visibility = ViewStates.Gone;
 
                 framelayout_5.Visibility = ViewStates.Gone;
@@ -1943,8 +1928,7 @@ namespace lorriDex.CitizenPublic
 
                         ToastUtils.show(this, txt_filter.Text + " Location Lat:" + lat.ToString() + "|Lng:" + lng.ToString() + " ", ToastLength.Long);
                         //--set marker
-                        int resourceId_mySpot = (int)typeof(Resource.Drawable).GetField("mySpot").GetValue(null);
-                        var markerIcon_My = BitmapDescriptorFactory.FromBitmap(GetBitmapMarker(this, resourceId_mySpot, "Drag"));
+                        var markerIcon_My = BitmapDescriptorFactory.FromBitmap(GetBitmapMarker(this, Resource.Drawable.mySpot, "Drag"));
                         markerOpt1 = new MarkerOptions();
                         markerOpt1.SetPosition(latLngSource);
                         markerOpt1.SetTitle("Drag").SetSnippet("Drag to set custom location").Draggable(true);
@@ -2213,8 +2197,8 @@ namespace lorriDex.CitizenPublic
             mapFragment.GetMapAsync(this);
             //
             //for color change on the selected option
-            int resourceId_gray = (int)typeof(Resource.Drawable).GetField("btn_setLocGray").GetValue(null);
-            int resourceId_blue = (int)typeof(Resource.Drawable).GetField("btn_setLocBlue").GetValue(null);
+            int resourceId_gray = Resource.Drawable.btn_setLocGray;
+            int resourceId_blue = Resource.Drawable.btn_setLocBlue;
             btn_myLocation = FindViewById<Button>(Resource.Id.btn_myLocation);
             btn_officeLocation = FindViewById<Button>(Resource.Id.btn_officeLocation);
             btn_customLocation = FindViewById<Button>(Resource.Id.btn_customLocation);
@@ -2420,8 +2404,7 @@ namespace lorriDex.CitizenPublic
                 if (main_team_top_bar_setting.Visibility == ViewStates.Gone)
                 {
                     main_team_top_bar_setting.Visibility = ViewStates.Visible;
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_up").GetValue(null);
-                    btn_arrow.SetImageResource(myImageResource);
+                    btn_arrow.SetImageResource(Resource.Drawable.ic_arrow_up);
                     var animation = new AlphaAnimation(0f, 1f);
                     animation.Duration = 500;
                     main_team_top_bar_setting.StartAnimation(animation);
@@ -2433,8 +2416,7 @@ namespace lorriDex.CitizenPublic
                     main_team_top_bar_setting.StartAnimation(animation);
                     main_team_top_bar_setting.Visibility = ViewStates.Gone;
 
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow.SetImageResource(myImageResource);
+                    btn_arrow.SetImageResource(Resource.Drawable.ic_arrow_down);
                 }
             };
 
@@ -2447,8 +2429,7 @@ namespace lorriDex.CitizenPublic
                 if (main_team_top_bar_setting.Visibility == ViewStates.Gone)
                 {
                     main_team_top_bar_setting.Visibility = ViewStates.Visible;
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_up").GetValue(null);
-                    btn_arrow.SetImageResource(myImageResource);
+                    btn_arrow.SetImageResource(Resource.Drawable.ic_arrow_up);
 
                     var animation = new AlphaAnimation(0f, 1f);
                     animation.Duration = 500;
@@ -2461,8 +2442,7 @@ namespace lorriDex.CitizenPublic
                     main_team_top_bar_setting.StartAnimation(animation);
                     main_team_top_bar_setting.Visibility = ViewStates.Gone;
 
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow.SetImageResource(myImageResource);
+                    btn_arrow.SetImageResource(Resource.Drawable.ic_arrow_down);
                 }
             };
 
@@ -2532,14 +2512,12 @@ namespace lorriDex.CitizenPublic
                 // 350. Otherwise it grows to fit all rows.
                 if (framelayout_1.Height > 350)
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_1.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_1.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_1.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                 }
                 else
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_up").GetValue(null);
-                    btn_arrow_expand_team_1.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_1.SetImageResource(Resource.Drawable.ic_arrow_up);
                     framelayout_1.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                 }
             };
@@ -2554,14 +2532,12 @@ namespace lorriDex.CitizenPublic
                 framelayout_2.Display.GetMetrics(metrics);
                 if (framelayout_2.Height > 350)
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_2.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_2.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_2.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                 }
                 else
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_up").GetValue(null);
-                    btn_arrow_expand_team_2.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_2.SetImageResource(Resource.Drawable.ic_arrow_up);
                     framelayout_2.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                 }
             };
@@ -2575,14 +2551,12 @@ namespace lorriDex.CitizenPublic
                 framelayout_3.Display.GetMetrics(metrics);
                 if (framelayout_3.Height > 350)
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_3.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_3.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_3.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                 }
                 else
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_up").GetValue(null);
-                    btn_arrow_expand_team_3.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_3.SetImageResource(Resource.Drawable.ic_arrow_up);
                     framelayout_3.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                 }
             };
@@ -2596,14 +2570,12 @@ namespace lorriDex.CitizenPublic
                 framelayout_4.Display.GetMetrics(metrics);
                 if (framelayout_4.Height > 350)
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_4.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_4.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_4.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                 }
                 else
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_up").GetValue(null);
-                    btn_arrow_expand_team_4.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_4.SetImageResource(Resource.Drawable.ic_arrow_up);
                     framelayout_4.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                 }
             };
@@ -2617,14 +2589,12 @@ namespace lorriDex.CitizenPublic
                 framelayout_5.Display.GetMetrics(metrics);
                 if (framelayout_5.Height > 350)
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_down").GetValue(null);
-                    btn_arrow_expand_team_5.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_5.SetImageResource(Resource.Drawable.ic_arrow_down);
                     framelayout_5.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, 350);
                 }
                 else
                 {
-                    int myImageResource = (int)typeof(Resource.Drawable).GetField("ic_arrow_up").GetValue(null);
-                    btn_arrow_expand_team_5.SetImageResource(myImageResource);
+                    btn_arrow_expand_team_5.SetImageResource(Resource.Drawable.ic_arrow_up);
                     framelayout_5.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent);
                 }
             };
@@ -2929,8 +2899,7 @@ namespace lorriDex.CitizenPublic
             Android.Util.Log.Debug("MonoQuavaVan", this.Class.Name + ":: My Current Location Lat:" + myCurrentLocation_lat.ToString() + "|Lng:" + myCurrentLocation_lon.ToString() + " ");
 
             //--set marker
-            int resourceId_mySpot = (int)typeof(Resource.Drawable).GetField("mySpot").GetValue(null);
-            var markerIcon_My = BitmapDescriptorFactory.FromBitmap(GetBitmapMarker(this, resourceId_mySpot, "Drag"));
+            var markerIcon_My = BitmapDescriptorFactory.FromBitmap(GetBitmapMarker(this, Resource.Drawable.mySpot, "Drag"));
             markerOpt1 = new MarkerOptions();
             markerOpt1.SetPosition(latLngSource);
             markerOpt1.SetTitle("Drag").SetSnippet("Drag to set custom location").Draggable(true);
@@ -3912,8 +3881,8 @@ namespace lorriDex.CitizenPublic
             public override async void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
             {
                 var myholder = holder as MyView;
-                int myImageResource_Black = (int)typeof(Resource.Drawable).GetField("btn_black").GetValue(null);
-                int myImageResource_White = (int)typeof(Resource.Drawable).GetField("btn_white").GetValue(null);
+                int myImageResource_Black = Resource.Drawable.btn_black;
+                int myImageResource_White = Resource.Drawable.btn_white;
                 myholder.mtxt_useremail.Text = (Mitems[position].EmailAddress).ToString();
                 if (string.IsNullOrEmpty((Mitems[position].UserName).ToString()))
                 {
