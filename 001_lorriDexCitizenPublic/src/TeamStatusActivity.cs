@@ -412,7 +412,7 @@ namespace lorriDex.CitizenPublic
 
                                     foreach (TeamList item in offlineTeamList)
                                     {
-                                        if (((String)(TeamId_local).ToString()).Equals(item.TeamId))
+                                        if (TeamId_local.Equals(item.TeamId))
                                         {
                                             hasAlready = true;
                                             await DbUtils.UpdateTeamListToDbNoAsync_m(jolInner, ctx);
@@ -566,7 +566,7 @@ namespace lorriDex.CitizenPublic
                 await loadTeamList();
             }
 
-            ToastUtils.show(this, "you picked " + index.ToString() + " : " + distance_data[(int)index], ToastLength.Long);
+            ToastUtils.show(this, "you picked " + index.ToString() + " : " + distance_data[index], ToastLength.Long);
         }
 
         //-----filter window popup--
@@ -831,7 +831,7 @@ namespace lorriDex.CitizenPublic
                 {
                     // Members match their slot by "TeamId|TeamName", the same form stored in
                     // teamIdList.
-                    if ((item.TeamId + "|" + item.TeamName).Equals((String)teamIdList[i]))
+                    if ((item.TeamId + "|" + item.TeamName).Equals(teamIdList[i]))
                     {
                         Allteam[i].Add(item);
                     }
@@ -2128,7 +2128,7 @@ namespace lorriDex.CitizenPublic
                 }
 
                 filterNumberPickerValue = distanceMetre_double[index];
-                ToastUtils.show(this, "you picked " + index.ToString() + " : " + distance_data[(int)index], ToastLength.Long);
+                ToastUtils.show(this, "you picked " + index.ToString() + " : " + distance_data[index], ToastLength.Long);
             };
 
             //----- for enter location filter
