@@ -50,7 +50,7 @@ namespace lorriDex.CitizenPublic
         List<ChartEntry> entries = new List<ChartEntry>();
         List<HeadCountRow> headCountList;
         EmergencyActionGroup newG_Safe, newG_SafeInjured, newG_InDanger, newG_InDangerInjured, newG_NoReply, newG_Unknown, newG_PresumedDead;
-        double countSafeEmergenycPpl = 0, countTotalEmergenycPpl = 0, safePercentage = 0;
+        double countSafeEmergencyPpl = 0, countTotalEmergencyPpl = 0, safePercentage = 0;
         bool chk_EvacuateModeDrill_flag, chk_EvacuateModeReal_flag;
         /// <summary>
         /// "1" real, anything else a drill. EmergencyActionOngoing is "1" while an evacuation runs.
@@ -340,11 +340,11 @@ namespace lorriDex.CitizenPublic
                     });
                 }
                 chartview.Chart.Entries = entries;
-                countTotalEmergenycPpl = groups.Sum(g => g.EmergencyActionGroupPeopleCount);
-                countSafeEmergenycPpl = newG_Safe.EmergencyActionGroupPeopleCount + newG_SafeInjured.EmergencyActionGroupPeopleCount;
-                txt_total_count.Text = countTotalEmergenycPpl + "";
+                countTotalEmergencyPpl = groups.Sum(g => g.EmergencyActionGroupPeopleCount);
+                countSafeEmergencyPpl = newG_Safe.EmergencyActionGroupPeopleCount + newG_SafeInjured.EmergencyActionGroupPeopleCount;
+                txt_total_count.Text = countTotalEmergencyPpl + "";
                 editText_loggedInUserCount.Text = headCountList.Count + "";
-                safePercentage = countTotalEmergenycPpl != 0 ? countSafeEmergenycPpl / countTotalEmergenycPpl * 100 : 0;
+                safePercentage = countTotalEmergencyPpl != 0 ? countSafeEmergencyPpl / countTotalEmergencyPpl * 100 : 0;
 
                 ValueAnimator animator = ValueAnimator.OfInt(0, (int)Math.Round(safePercentage));
                 animator.SetDuration(1000);

@@ -103,7 +103,7 @@ namespace lorriDex.CitizenPublic
             // OnCreate is async void, so the activity is already drawn while this await runs.
             // Every view lookup and handler wiring below happens only after the settings load
             // finishes.
-            bool blat_res = await getEvacuationSettingData(this);
+            await getEvacuationSettingData(this);
 
 
             synHandler = new Handler();
@@ -423,9 +423,9 @@ namespace lorriDex.CitizenPublic
 
                     // The snapshot is written to a file first, and its path is kept in
                     // savedDataPngFile for later use.
-                    Java.IO.File md = new Java.IO.File(saveCurrentEvacAsPhotoToFile());
+                    Java.IO.File photoFile = new Java.IO.File(saveCurrentEvacAsPhotoToFile());
 
-                    savedDataPngFile = md.AbsolutePath;
+                    savedDataPngFile = photoFile.AbsolutePath;
 
                     Console.WriteLine("btn_emergency_share .clicked get savedDataPngFile: " + savedDataPngFile + " ");
 
@@ -435,7 +435,7 @@ namespace lorriDex.CitizenPublic
                     shareIntent.SetType("image/*");
 
 
-                    Android.Net.Uri fileToShare = Android.Net.Uri.FromFile(md);
+                    Android.Net.Uri fileToShare = Android.Net.Uri.FromFile(photoFile);
                     shareIntent.PutExtra(Android.Content.Intent.ExtraStream, fileToShare);
 
                     StartActivity(Intent.CreateChooser(shareIntent, "Share via"));
@@ -454,11 +454,11 @@ namespace lorriDex.CitizenPublic
                 btn_emergency_save.Click += async (s, arg) =>
                 {
 
-                    Java.IO.File mda = new Java.IO.File(saveCurrentEvacAsPhotoToFile());
+                    Java.IO.File photoFile = new Java.IO.File(saveCurrentEvacAsPhotoToFile());
 
-                    savedDataPngFile = mda.AbsolutePath;
+                    savedDataPngFile = photoFile.AbsolutePath;
 
-                    Toast.MakeText(this, "You have saved the current Evacuation page to path: " + mda.AbsolutePath + "", ToastLength.Short).Show();
+                    Toast.MakeText(this, "You have saved the current Evacuation page to path: " + photoFile.AbsolutePath + "", ToastLength.Short).Show();
 
 
                 };
@@ -690,11 +690,11 @@ namespace lorriDex.CitizenPublic
 
 
             //check related settings here
-            if (countTotalEmergenycPpl != 0)
+            if (countTotalEmergencyPpl != 0)
             {
                 // The zero check keeps an empty head count from dividing by zero, so it shows 0
                 // percent instead.
-                safePercentage = countSafeEmergenycPpl / countTotalEmergenycPpl * 100;
+                safePercentage = countSafeEmergencyPpl / countTotalEmergencyPpl * 100;
             }
             else
             {

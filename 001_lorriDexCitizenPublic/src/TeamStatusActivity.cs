@@ -292,7 +292,7 @@ namespace lorriDex.CitizenPublic
                             Android.Util.Log.Debug("MonoQuavaVan", "TeamStatusActivity:: hasData");
                             JArray jo_MemberList_Array = jo["MemberList"]["GroupsInfo"].Value<JArray>();
                             totalTeamCount = int.Parse((jo["MemberList"]["TotalGroups"]).ToString());
-                            List<TeamList> _temp = new List<TeamList>();//all members from the server, used to find rows to delete from local sqlite
+                            List<TeamList> serverTeamList = new List<TeamList>();//all members from the server, used to find rows to delete from local sqlite
                             for (int i = 0; i < jo_MemberList_Array.Count; i++)
                             {
                                 bool hasAlready = false;
@@ -359,22 +359,22 @@ namespace lorriDex.CitizenPublic
                                                 string latest_ts = "";
                                                 foreach (var curr_location in currentLocation_Array)
                                                 {
-                                                    JObject joBuy = (JObject)curr_location;
+                                                    JObject joLocation = (JObject)curr_location;
                                                     if (string.IsNullOrEmpty(latest_ts))
                                                     {
-                                                        latest_ts = (joBuy["TS"]).ToString();
-                                                        UserLatestLat = (joBuy["Lat"]).ToString();
-                                                        UserLatestLng = (joBuy["Lon"]).ToString();
+                                                        latest_ts = (joLocation["TS"]).ToString();
+                                                        UserLatestLat = (joLocation["Lat"]).ToString();
+                                                        UserLatestLng = (joLocation["Lon"]).ToString();
                                                     }
                                                     else
                                                     {
-                                                        DateTime one = DateTime.Parse((joBuy["TS"]).ToString());
+                                                        DateTime one = DateTime.Parse((joLocation["TS"]).ToString());
                                                         DateTime two = DateTime.Parse(latest_ts);
                                                         if (one > two)
                                                         {
-                                                            latest_ts = (joBuy["TS"]).ToString();
-                                                            UserLatestLat = (joBuy["Lat"]).ToString();
-                                                            UserLatestLng = (joBuy["Lon"]).ToString();
+                                                            latest_ts = (joLocation["TS"]).ToString();
+                                                            UserLatestLat = (joLocation["Lat"]).ToString();
+                                                            UserLatestLng = (joLocation["Lon"]).ToString();
                                                         }
                                                     }
                                                 }
@@ -408,7 +408,7 @@ namespace lorriDex.CitizenPublic
                                     PhoneNum = (members["PhoneNumber"]).ToString();
                                     TeamList jolInner = new TeamList(user_email_plus_team_id, memberEmail, userName, showWithin, TeamId_local, UserStatus, JobStatus, UserLatestLat,
                                             UserLatestLng, UserJobCount, CompanyName, PhoneNum, TeamName_local);
-                                    _temp.Add(jolInner);
+                                    serverTeamList.Add(jolInner);
 
                                     foreach (TeamList item in offlineTeamList)
                                     {
@@ -428,29 +428,28 @@ namespace lorriDex.CitizenPublic
                             //removing
                             foreach (TeamList item in offlineTeamList)
                             {//if a local sqlite item no longer exists in the server result then delete it
-                                TeamList rowRoutetask = item;
-                                bool existInSUMArray = false;
-                                foreach (TeamList dbitem in _temp)
+                                bool existInServerList = false;
+                                foreach (TeamList serverItem in serverTeamList)
                                 {
-                                    if (rowRoutetask.UserEmailPlusTeamId.Equals(dbitem.UserEmailPlusTeamId))
+                                    if (item.UserEmailPlusTeamId.Equals(serverItem.UserEmailPlusTeamId))
                                     {
-                                        existInSUMArray = true;
+                                        existInServerList = true;
                                     }
                                 }
                                 // Local rows whose member and team no longer appear in the server
                                 // reply are deleted.
-                                if (!existInSUMArray)
+                                if (!existInServerList)
                                 {//not exist
-                                    await DbUtils.DeleteTeamList_m(rowRoutetask.UserEmailPlusTeamId, ctx);
-                                    System.Console.WriteLine("TeamStatusActivity", "Sync Local Team DeleteTeamList_m " + rowRoutetask.UserEmailPlusTeamId);
+                                    await DbUtils.DeleteTeamList_m(item.UserEmailPlusTeamId, ctx);
+                                    System.Console.WriteLine("TeamStatusActivity", "Sync Local Team DeleteTeamList_m " + item.UserEmailPlusTeamId);
                                 }
                             }
 
                             if (NewTeamArray.Count > 0)
                             {
-                                foreach (TeamList itemm in NewTeamArray)
+                                foreach (TeamList newItem in NewTeamArray)
                                 {
-                                    await DbUtils.InsertTeamListToDbAsync_m(itemm, ctx);
+                                    await DbUtils.InsertTeamListToDbAsync_m(newItem, ctx);
                                 }
                             }
                             Android.Util.Log.Debug("MonoQuavaVan", "TeamStatusActivity:: after  foreach (var v in jo['JobTrackList'])");
@@ -1104,13 +1103,13 @@ namespace lorriDex.CitizenPublic
         /// returns them grouped by job status. Always returns a new list, which is empty when
         /// nothing matches.
         /// </summary>
-        public List<TeamList> sortTeamList(List<TeamList> listPassedIn, string keyword, double x_kiloMetre)
+        public List<TeamList> sortTeamList(List<TeamList> listPassedIn, string keyword, double x_metre)
         {
             string strKeyWord_Temp = keyword;
             // Upper-casing once lets the text branch compare against upper-cased fields. Digits
             // are unchanged, so numeric matching is unaffected. The keyword must not be null.
             strKeyWord_Temp = strKeyWord_Temp.ToUpper();
-            List<TeamList> looopcondition_temp = new List<TeamList>();//to store the normal, sorted in teamid
+            List<TeamList> filteredMembers = new List<TeamList>();//to store the normal, sorted in teamid
 
             List<TeamList> Idle = new List<TeamList>(); //idle job
             List<TeamList> Enroute = new List<TeamList>(); //enroute job
@@ -1154,7 +1153,7 @@ namespace lorriDex.CitizenPublic
                         // compared like for like. The centre is the static final_track_lat/lng,
                         // not a parameter, so set_final_track_settings must run before this
                         // method.
-                        if (distanceBtw(double.Parse(jol.UserLatestLat), double.Parse(jol.UserLatestLng), final_track_lat, final_track_lng) <= x_kiloMetre)
+                        if (distanceBtw(double.Parse(jol.UserLatestLat), double.Parse(jol.UserLatestLng), final_track_lat, final_track_lng) <= x_metre)
                         {
                             if (!string.IsNullOrEmpty(strKeyWord_Temp))
                             {
@@ -1174,14 +1173,14 @@ namespace lorriDex.CitizenPublic
                                         {
                                             if (jol.UserLatestLat.Contains(strKeyWord_Temp) || jol.UserLatestLng.Contains(strKeyWord_Temp))
                                             {
-                                                looopcondition_temp.Add(jol);
+                                                filteredMembers.Add(jol);
                                             }
                                         }
                                         else
                                         {
                                             if (jol.PhoneNum.Contains(strKeyWord_Temp))
                                             {
-                                                looopcondition_temp.Add(jol);
+                                                filteredMembers.Add(jol);
                                             }
                                         }
                                     }
@@ -1189,7 +1188,7 @@ namespace lorriDex.CitizenPublic
                                     {
                                         if (jol.JobCount.Equals(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                 }
@@ -1204,14 +1203,14 @@ namespace lorriDex.CitizenPublic
                                         || getUserStatusByCode(jol.UserStatus).ToUpper().Contains(strKeyWord_Temp)
                                         || jol.TeamName.ToUpper().Contains(strKeyWord_Temp) || jol.UserName.ToUpper().Contains(strKeyWord_Temp))
                                     {
-                                        looopcondition_temp.Add(jol);
+                                        filteredMembers.Add(jol);
                                     }
                                 }
                             }
                             else
                             {
                                 // An empty keyword keeps every member inside the radius.
-                                looopcondition_temp.Add(jol);
+                                filteredMembers.Add(jol);
                             }
                         }
                     }
@@ -1230,14 +1229,14 @@ namespace lorriDex.CitizenPublic
                                     {
                                         if (jol.UserLatestLat.Contains(strKeyWord_Temp) || jol.UserLatestLng.Contains(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                     else
                                     {
                                         if (jol.PhoneNum.Contains(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                 }
@@ -1245,7 +1244,7 @@ namespace lorriDex.CitizenPublic
                                 {
                                     if (jol.JobCount.Equals(strKeyWord_Temp))
                                     {
-                                        looopcondition_temp.Add(jol);
+                                        filteredMembers.Add(jol);
                                     }
                                 }
                             }
@@ -1256,13 +1255,13 @@ namespace lorriDex.CitizenPublic
                                     || getUserStatusByCode(jol.UserStatus).ToUpper().Contains(strKeyWord_Temp)
                                     || jol.TeamName.ToUpper().Contains(strKeyWord_Temp) || jol.UserName.ToUpper().Contains(strKeyWord_Temp))
                                 {
-                                    looopcondition_temp.Add(jol);
+                                    filteredMembers.Add(jol);
                                 }
                             }
                         }
                         else
                         {
-                            looopcondition_temp.Add(jol);
+                            filteredMembers.Add(jol);
                         }
                     }
                 }
@@ -1273,7 +1272,7 @@ namespace lorriDex.CitizenPublic
                 {//PopulateListTeamMemeber
                     if (final_track_distance_in_meter >= 1000)
                     {
-                        if (distanceBtw(double.Parse(jol.UserLatestLat), double.Parse(jol.UserLatestLng), final_track_lat, final_track_lng) <= x_kiloMetre)
+                        if (distanceBtw(double.Parse(jol.UserLatestLat), double.Parse(jol.UserLatestLng), final_track_lat, final_track_lng) <= x_metre)
                         {
                             if (!string.IsNullOrEmpty(strKeyWord_Temp))
                             {
@@ -1287,14 +1286,14 @@ namespace lorriDex.CitizenPublic
                                         {
                                             if (jol.UserLatestLat.Contains(strKeyWord_Temp) || jol.UserLatestLng.Contains(strKeyWord_Temp))
                                             {
-                                                looopcondition_temp.Add(jol);
+                                                filteredMembers.Add(jol);
                                             }
                                         }
                                         else
                                         {
                                             if (jol.PhoneNum.Contains(strKeyWord_Temp))
                                             {
-                                                looopcondition_temp.Add(jol);
+                                                filteredMembers.Add(jol);
                                             }
                                         }
                                     }
@@ -1302,7 +1301,7 @@ namespace lorriDex.CitizenPublic
                                     {
                                         if (jol.JobCount.Equals(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                 }
@@ -1313,13 +1312,13 @@ namespace lorriDex.CitizenPublic
                                         || getUserStatusByCode(jol.UserStatus).ToUpper().Contains(strKeyWord_Temp)
                                         || jol.TeamName.ToUpper().Contains(strKeyWord_Temp) || jol.UserName.ToUpper().Contains(strKeyWord_Temp))
                                     {
-                                        looopcondition_temp.Add(jol);
+                                        filteredMembers.Add(jol);
                                     }
                                 }
                             }
                             else
                             {
-                                looopcondition_temp.Add(jol);
+                                filteredMembers.Add(jol);
                             }
                         }
                     }
@@ -1337,14 +1336,14 @@ namespace lorriDex.CitizenPublic
                                     {
                                         if (jol.UserLatestLat.Contains(strKeyWord_Temp) || jol.UserLatestLng.Contains(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                     else
                                     {
                                         if (jol.PhoneNum.Contains(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                 }
@@ -1352,7 +1351,7 @@ namespace lorriDex.CitizenPublic
                                 {
                                     if (jol.JobCount.Equals(strKeyWord_Temp))
                                     {
-                                        looopcondition_temp.Add(jol);
+                                        filteredMembers.Add(jol);
                                     }
                                 }
                             }
@@ -1363,13 +1362,13 @@ namespace lorriDex.CitizenPublic
                                     || getUserStatusByCode(jol.UserStatus).ToUpper().Contains(strKeyWord_Temp)
                                     || jol.TeamName.ToUpper().Contains(strKeyWord_Temp) || jol.UserName.ToUpper().Contains(strKeyWord_Temp))
                                 {
-                                    looopcondition_temp.Add(jol);
+                                    filteredMembers.Add(jol);
                                 }
                             }
                         }
                         else
                         {
-                            looopcondition_temp.Add(jol);
+                            filteredMembers.Add(jol);
                         }
                     }
                 }
@@ -1380,7 +1379,7 @@ namespace lorriDex.CitizenPublic
                 {//PopulateListTeamMemeber
                     if (final_track_distance_in_meter >= 1000)
                     {
-                        if (distanceBtw(double.Parse(jol.UserLatestLat), double.Parse(jol.UserLatestLng), final_track_lat, final_track_lng) <= x_kiloMetre)
+                        if (distanceBtw(double.Parse(jol.UserLatestLat), double.Parse(jol.UserLatestLng), final_track_lat, final_track_lng) <= x_metre)
                         {
                             if (!string.IsNullOrEmpty(strKeyWord_Temp))
                             {
@@ -1394,14 +1393,14 @@ namespace lorriDex.CitizenPublic
                                         {
                                             if (jol.UserLatestLat.Contains(strKeyWord_Temp) || jol.UserLatestLng.Contains(strKeyWord_Temp))
                                             {
-                                                looopcondition_temp.Add(jol);
+                                                filteredMembers.Add(jol);
                                             }
                                         }
                                         else
                                         {
                                             if (jol.PhoneNum.Contains(strKeyWord_Temp))
                                             {
-                                                looopcondition_temp.Add(jol);
+                                                filteredMembers.Add(jol);
                                             }
                                         }
                                     }
@@ -1409,7 +1408,7 @@ namespace lorriDex.CitizenPublic
                                     {
                                         if (jol.JobCount.Equals(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                 }
@@ -1420,13 +1419,13 @@ namespace lorriDex.CitizenPublic
                                         || getUserStatusByCode(jol.UserStatus).ToUpper().Contains(strKeyWord_Temp)
                                         || jol.TeamName.ToUpper().Contains(strKeyWord_Temp) || jol.UserName.ToUpper().Contains(strKeyWord_Temp))
                                     {
-                                        looopcondition_temp.Add(jol);
+                                        filteredMembers.Add(jol);
                                     }
                                 }
                             }
                             else
                             {
-                                looopcondition_temp.Add(jol);
+                                filteredMembers.Add(jol);
                             }
                         }
                     }
@@ -1444,14 +1443,14 @@ namespace lorriDex.CitizenPublic
                                     {
                                         if (jol.UserLatestLat.Contains(strKeyWord_Temp) || jol.UserLatestLng.Contains(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                     else
                                     {
                                         if (jol.PhoneNum.Contains(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                 }
@@ -1459,7 +1458,7 @@ namespace lorriDex.CitizenPublic
                                 {
                                     if (jol.JobCount.Equals(strKeyWord_Temp))
                                     {
-                                        looopcondition_temp.Add(jol);
+                                        filteredMembers.Add(jol);
                                     }
                                 }
                             }
@@ -1470,13 +1469,13 @@ namespace lorriDex.CitizenPublic
                                     || getUserStatusByCode(jol.UserStatus).ToUpper().Contains(strKeyWord_Temp)
                                     || jol.TeamName.ToUpper().Contains(strKeyWord_Temp) || jol.UserName.ToUpper().Contains(strKeyWord_Temp))
                                 {
-                                    looopcondition_temp.Add(jol);
+                                    filteredMembers.Add(jol);
                                 }
                             }
                         }
                         else
                         {
-                            looopcondition_temp.Add(jol);
+                            filteredMembers.Add(jol);
                         }
                     }
                 }
@@ -1487,7 +1486,7 @@ namespace lorriDex.CitizenPublic
                 {//PopulateListTeamMemeber
                     if (final_track_distance_in_meter >= 1000)
                     {
-                        if (distanceBtw(double.Parse(jol.UserLatestLat), double.Parse(jol.UserLatestLng), final_track_lat, final_track_lng) <= x_kiloMetre)
+                        if (distanceBtw(double.Parse(jol.UserLatestLat), double.Parse(jol.UserLatestLng), final_track_lat, final_track_lng) <= x_metre)
                         {
                             if (!string.IsNullOrEmpty(strKeyWord_Temp))
                             {
@@ -1501,14 +1500,14 @@ namespace lorriDex.CitizenPublic
                                         {
                                             if (jol.UserLatestLat.Contains(strKeyWord_Temp) || jol.UserLatestLng.Contains(strKeyWord_Temp))
                                             {
-                                                looopcondition_temp.Add(jol);
+                                                filteredMembers.Add(jol);
                                             }
                                         }
                                         else
                                         {
                                             if (jol.PhoneNum.Contains(strKeyWord_Temp))
                                             {
-                                                looopcondition_temp.Add(jol);
+                                                filteredMembers.Add(jol);
                                             }
                                         }
                                     }
@@ -1516,7 +1515,7 @@ namespace lorriDex.CitizenPublic
                                     {
                                         if (jol.JobCount.Equals(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                 }
@@ -1527,13 +1526,13 @@ namespace lorriDex.CitizenPublic
                                         || getUserStatusByCode(jol.UserStatus).ToUpper().Contains(strKeyWord_Temp)
                                         || jol.TeamName.ToUpper().Contains(strKeyWord_Temp) || jol.UserName.ToUpper().Contains(strKeyWord_Temp))
                                     {
-                                        looopcondition_temp.Add(jol);
+                                        filteredMembers.Add(jol);
                                     }
                                 }
                             }
                             else
                             {
-                                looopcondition_temp.Add(jol);
+                                filteredMembers.Add(jol);
                             }
                         }
                     }
@@ -1551,14 +1550,14 @@ namespace lorriDex.CitizenPublic
                                     {
                                         if (jol.UserLatestLat.Contains(strKeyWord_Temp) || jol.UserLatestLng.Contains(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                     else
                                     {
                                         if (jol.PhoneNum.Contains(strKeyWord_Temp))
                                         {
-                                            looopcondition_temp.Add(jol);
+                                            filteredMembers.Add(jol);
                                         }
                                     }
                                 }
@@ -1566,7 +1565,7 @@ namespace lorriDex.CitizenPublic
                                 {
                                     if (jol.JobCount.Equals(strKeyWord_Temp))
                                     {
-                                        looopcondition_temp.Add(jol);
+                                        filteredMembers.Add(jol);
                                     }
                                 }
                             }
@@ -1577,18 +1576,18 @@ namespace lorriDex.CitizenPublic
                                     || getUserStatusByCode(jol.UserStatus).ToUpper().Contains(strKeyWord_Temp)
                                     || jol.TeamName.ToUpper().Contains(strKeyWord_Temp) || jol.UserName.ToUpper().Contains(strKeyWord_Temp))
                                 {
-                                    looopcondition_temp.Add(jol);
+                                    filteredMembers.Add(jol);
                                 }
                             }
                         }
                         else
                         {
-                            looopcondition_temp.Add(jol);
+                            filteredMembers.Add(jol);
                         }
                     }
                 }
             }
-            return looopcondition_temp;
+            return filteredMembers;
         }
 
         /// <summary>
@@ -3495,17 +3494,17 @@ namespace lorriDex.CitizenPublic
                         // Unread ids are a comma-separated list. The assigned id is removed once,
                         // and the rest are re-joined with ','.
                         String[] tmp = unreadIds.Split(',');
-                        foreach (String tList in tmp)
+                        foreach (String unreadId in tmp)
                         {
-                            if (tList.Equals(cmpId))
+                            if (unreadId.Equals(cmpId))
                             {
-                                List<String> listt = new List<String>(tmp);
-                                listt.Remove(cmpId);
-                                String[] arrCompMembers = listt.ToArray();
-                                string formattedCompetent = String.Join(",", arrCompMembers);
+                                List<String> unreadIdList = new List<String>(tmp);
+                                unreadIdList.Remove(cmpId);
+                                String[] arrUnreadIds = unreadIdList.ToArray();
+                                string formattedUnreadIds = String.Join(",", arrUnreadIds);
                                 using (ISharedPreferencesEditor editor = settings.Edit())
                                 {
-                                    editor.PutString("QuavaVanUnreadJobId", formattedCompetent);
+                                    editor.PutString("QuavaVanUnreadJobId", formattedUnreadIds);
                                     editor.Apply();
                                 }
                                 break;
