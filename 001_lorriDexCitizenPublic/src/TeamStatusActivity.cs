@@ -3538,7 +3538,7 @@ namespace lorriDex.CitizenPublic
             try
             {
                 // Uses the second port and no path prefix, unlike the team list request.
-                String requestURI_test = "https://" + PrefUtils.getCMS_web_API_address(ctx) + PrefUtils.getCMS_web_API_address_Port_2nd(ctx) + "/MobileJobTracker/AssignJob";
+                String requestURI = "https://" + PrefUtils.getCMS_web_API_address(ctx) + PrefUtils.getCMS_web_API_address_Port_2nd(ctx) + "/MobileJobTracker/AssignJob";
                 String email = null, QuavaVanLoginSession = null;
                 using (var prefs = PreferenceManager.GetDefaultSharedPreferences(ctx))
                 {
@@ -3561,8 +3561,8 @@ namespace lorriDex.CitizenPublic
                     assignMessage,
                 });
 
-                var requestPost = WebRequest.CreateHttp(requestURI_test);
-                Android.Util.Log.Debug("MonoQuavaVan", "job_assign() REQUEST URI: " + requestURI_test);
+                var requestPost = WebRequest.CreateHttp(requestURI);
+                Android.Util.Log.Debug("MonoQuavaVan", "job_assign() REQUEST URI: " + requestURI);
                 requestPost.Method = "POST";
                 requestPost.ContentType = "application/json";
 
