@@ -1891,7 +1891,7 @@ namespace lorriDex.CitizenPublic
         //only for custom location search text box
         private async void AutoCompleteOption_Click(object sender, ItemClickEventArgs e)
         {
-            InputMethodManager inputManager = (InputMethodManager)GetSystemService("input_method");
+            InputMethodManager inputManager = (InputMethodManager)GetSystemService(Context.InputMethodService);
             inputManager.HideSoftInputFromWindow(txt_filter.WindowToken, HideSoftInputFlags.NotAlways);
 
             // The address is URL-encoded for the geocoding query string, so spaces become '+'.
@@ -2349,7 +2349,7 @@ namespace lorriDex.CitizenPublic
                 }
             };
             //------------------------------------
-            InputMethodManager imm = (InputMethodManager)GetSystemService("input_method");
+            InputMethodManager imm = (InputMethodManager)GetSystemService(Context.InputMethodService);
             imm.HideSoftInputFromWindow(txt_filter.WindowToken, HideSoftInputFlags.NotAlways);
             ImageButton btn_empty = FindViewById<ImageButton>(Resource.Id.btn_empty_1);
             btn_empty.Click += delegate (object s, EventArgs arg)
