@@ -3880,8 +3880,6 @@ namespace lorriDex.CitizenPublic
             public override async void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
             {
                 var myholder = holder as MyView;
-                int myImageResource_Black = Resource.Drawable.btn_black;
-                int myImageResource_White = Resource.Drawable.btn_white;
                 myholder.mtxt_useremail.Text = (Mitems[position].EmailAddress).ToString();
                 if (string.IsNullOrEmpty((Mitems[position].UserName).ToString()))
                 {
